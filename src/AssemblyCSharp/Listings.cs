@@ -1,0 +1,9 @@
+namespace AssemblyCSharp
+{
+	public class Listings
+	{
+		public Listings()
+		{
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class MenuIdleSMB : StateMachineBehaviour {
+	float totTime;
+
+    override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+		animator.SetBool ("check", false);
+		int num = UnityEngine.Random.Range(0,2);
+		animator.SetFloat ("BlendValue", num);
+    }
+
+    override public void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+		
+
+    }
+
+    override public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+
+    }
+}

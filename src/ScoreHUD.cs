@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class ScoreHUD : MonoBehaviour {
+
+	void Start () {
+
+	
+	}
+	
+	void LateUpdate () {
+
+	}
+}

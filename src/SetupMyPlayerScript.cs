@@ -1,0 +1,136 @@
+using UnityEngine;
+
+public class SetupMyPlayerScript : MonoBehaviour
+{
+	private GameObject PlayerHead;
+	private GameObject childPrefab;
+	private GameObject LeftHand;
+	private GameObject RightHand;
+	private string beard;
+	private string moustache;
+	private string hair;
+	private string leftGloves;
+	private string rightGloves;
+	public static int beardNo;
+	public static int moustacheNo;
+	public static int hairNo;
+	public static int gloveNo;
+	public static int skinNo;
+	public static int tattooNo;
+	public static int shortNo;
+	public static int shoesNo;
+	public static int shirtNo;
+	public Material OwnPlayerGlovesMaterial;
+	public Material OwnPlayerBodyMaterial;
+	public Material OwnPlayerTattooMaterial;
+	public Material OwnPlayerShortsMaterial;
+	public Material OwnPlayerShoesMaterial;
+	public Material OwnPlayerShirtMaterial;
+	public GameObject[] Players;
+	public Avatar[] PlayersAvatar;
+	private int selectedPlayer;
+
+	private void Start()
+	{
+		PlayerHead = GameObject.FindGameObjectWithTag("PlayerHead");
+		beard = GameConstants.getBeard();
+		moustache = GameConstants.getMoustache();
+		hair = GameConstants.getHair();
+		if (MenuManager.state == MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU)
+		{
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.BEARD_MENU)
+			{
+				if (hair != string.Empty)
+				{
+					GameObject gameObject = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+					gameObject.transform.parent = PlayerHead.transform;
+				}
+			}
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.MOUSTACHE_MENU)
+			{
+				if (hair != string.Empty)
+				{
+					GameObject gameObject2 = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+					gameObject2.transform.parent = PlayerHead.transform;
+				}
+				OwnPlayerShirtMaterial.mainTexture = (Resources.Load("Textures/Shirt/Shirt_" + shirtNo) as Texture2D);
+			}
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.HAIR_MENU && hairNo != 0)
+			{
+				GameObject gameObject3 = Object.Instantiate(Resources.Load("Prefabs/Hair/Hair_" + hairNo)) as GameObject;
+				gameObject3.transform.parent = PlayerHead.transform;
+			}
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.GLOVE_MENU)
+			{
+				OwnPlayerGlovesMaterial.mainTexture = (Resources.Load("Textures/Gloves/gloves_" + gloveNo) as Texture2D);
+			}
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHORTS_MENU)
+			{
+				OwnPlayerShortsMaterial.mainTexture = (Resources.Load("Textures/Shorts/Shorts_" + shortNo) as Texture2D);
+			}
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHOES_MENU)
+			{
+				OwnPlayerShoesMaterial.mainTexture = (Resources.Load("Textures/Shoes/Shoes_" + shoesNo) as Texture2D);
+			}
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.TATTOO_MENU)
+			{
+				OwnPlayerTattooMaterial.mainTexture = (Resources.Load("Textures/BodyTattoos/BodyTattoos_" + tattooNo) as Texture2D);
+			}
+			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SKIN_MENU)
+			{
+				OwnPlayerBodyMaterial.mainTexture = (Resources.Load("Textures/SkinColor/Skin_" + skinNo) as Texture2D);
+			}
+			if ((editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.GLOVE_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHORTS_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.TATTOO_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHOES_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SKIN_MENU) && hair != string.Empty)
+			{
+				GameObject gameObject4 = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+				gameObject4.transform.parent = PlayerHead.transform;
+			}
+		}
+		else if (hair != string.Empty)
+		{
+			GameObject gameObject5 = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+			gameObject5.transform.parent = PlayerHead.transform;
+		}
+		selectedPlayer = PlayerPrefs.GetInt("SelectedPlayer", 1);
+		if ((int)MenuManager.state == 0)
+		{
+			if (GameConstants.IsPlayerUnlocked(selectedPlayer))
+			{
+				SelectPlayer();
+			}
+			else
+			{
+				selectedPlayer = 1;
+				SelectPlayer();
+			}
+		}
+		else
+		{
+			selectedPlayer = PlayerPrefs.GetInt("SelectedPlayer", 1);
+			SelectPlayer();
+		}
+	}
+
+	private void SelectPlayer()
+	{
+		for (int i = 0; i < Players.Length; i++)
+		{
+			if (i == selectedPlayer - 1)
+			{
+				Players[i].gameObject.SetActive(true);
+			}
+			else
+			{
+				Players[i].gameObject.SetActive(false);
+			}
+		}
+	}
+
+	private void Update()
+	{
+		if (base.gameObject.name.Equals("Player_Menu"))
+		{
+			base.gameObject.transform.position = new Vector3(0f, -0.22f, 0f);
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class SmoothFollow : MonoBehaviour
+{
+	public Transform target;
+	public float distance = 10f;
+	public float height = 5f;
+	public float heightDamping = 2f;
+	public float rotationDamping = 3f;
+	public bool shouldTrack;
+
+	private void LateUpdate()
+	{
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = base.transform.eulerAngles.y;
+		float currentHeight = base.transform.position.y;
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
+		base.transform.position = target.position;
+		base.transform.position -= currentRotation * Vector3.forward * distance;
+		base.transform.position = new Vector3(base.transform.position.x, currentHeight, base.transform.position.z);
+		base.transform.LookAt(target, Vector3.up);
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

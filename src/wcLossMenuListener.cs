@@ -1,0 +1,46 @@
+using UnityEngine;
+#pragma warning disable 168
+#pragma warning disable 219
+public class wcLossMenuListener : MonoBehaviour {
+    public delegate void OnClickEvent();
+    public static event OnClickEvent AlertDialogConfirmButtonClicked;
+    public static event OnClickEvent AlertDialogCancelButtonClicked;
+
+    public static string descriptionText;
+    public static bool enableCloseButton;
+    public UILabel descriptionLabel;
+    public GameObject closeButton;
+    public GameObject alertBoxBody;
+	// Use this for initialization
+	void Start () {
+		
+		descriptionLabel.text = "you loss the worldcup. reset tournament ?";
+		
+		descriptionLabel.GetComponent<UILocalize>().key = descriptionLabel.text;
+		Localization.LoadAndSelect(Localization.language);
+	}
+    void Awake()
+    {
+        descriptionLabel.text = descriptionText;
+        iTween.ScaleFrom(alertBoxBody, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.6f, "ignoretimescale", true));
+    }
+    public void closeButtonClicked()
+    {
+        Debug.Log("cancel button click");
+		GameConstants.wcSavetournamentStaticVariablesValue ();
+        MenuManager.state = MenuManager.MenuState.CAREER_MENU;
+        ControllerScript.LoadMainMenuScene();
+        Destroy(transform.root.gameObject);
+    }
+
+    public void okButtonClicked()
+    {
+        GameConstants.wcQuitAndResetStaticVariables();
+        MenuManager.state = MenuManager.MenuState.CAREER_MENU;
+        ControllerScript.LoadMainMenuScene();
+        Destroy(transform.root.gameObject);
+    }
+	public void destory(){
+		Destroy(transform.root.gameObject);
+	}
+}
