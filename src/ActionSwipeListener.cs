@@ -194,7 +194,7 @@ public class ActionSwipeListener : MonoBehaviour
 
     #region isAttack Allowed
     bool isAttackAllowed() {
-        if (AiScript.currentState != AiScript.enemyState.idle ||
+        if (AiScript.currentState != AiScript.EnemyState.idle ||
                 playerCombat.currentState != playerCombat.myPlayerState.idle ||
                 canAttack == false)
         {

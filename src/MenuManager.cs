@@ -52,6 +52,6 @@ public class MenuManager : MonoBehaviour {
 	}
 
 	public enum SubMenuState{
-		VERSUS, MAIN_MENU, CUSTOM_PLAYER, POST_CUSTOM, STORE, GYM
+		NONE, VERSUS, MAIN_MENU, CUSTOM_PLAYER, POST_CUSTOM, STORE, GYM
 	}
 }

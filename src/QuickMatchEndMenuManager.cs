@@ -19,7 +19,7 @@ public class QuickMatchEndMenuManager : MonoBehaviour {
 
     void checkMoneyIntheBankMode(){
 		if (GameConstants.mode == GameConstants.GameMode.CLASHMODE) {
-			if (GameConstants.winner == Winner.PLAYER) {
+			if (GameConstants.winner == GameConstants.Winner.PLAYER) {
 				ClashConstants.winClashMatch ();
 			} else {
 				ClashConstants.looseClashMatch ();
@@ -37,7 +37,7 @@ public class QuickMatchEndMenuManager : MonoBehaviour {
         }
 
         GameConstants.recordAMatchComplete ();
-		if (GameConstants.winner == Winner.PLAYER) {
+		if (GameConstants.winner == GameConstants.Winner.PLAYER) {
 			ManagerConstants.winner = ManagerConstants.Winner.PLAYER;
 			winBonusLabel.text = "reward";
 
