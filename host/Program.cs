@@ -13,11 +13,8 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
-		Scenes.Register();
-		Engine.LoadScene(0);
-		List<string> before = new List<string>();
-		Engine.Run(1f);
-		before = Report(before);
+		Start();
+		List<string> before = Report(new List<string>());
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -40,8 +37,16 @@ public static class Program
 		return 0;
 	}
 
+	/// <summary>Registers the scenes, loads scene 0 and runs until the first menu is up.</summary>
+	public static void Start()
+	{
+		Scenes.Register();
+		Engine.LoadScene(0);
+		Engine.Run(5f);
+	}
+
 	/// <summary>Carries out one typed line; false when the player quits.</summary>
-	static bool Perform(string line)
+	public static bool Perform(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (words[0])
@@ -119,27 +124,9 @@ public static class Program
 			Console.WriteLine("no active object named " + objectName);
 			return;
 		}
-		object value = null;
-		if (argument != null)
-		{
-			double number;
-			GameObject named = Named(argument);
-			if (double.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
-			{
-				value = number;
-			}
-			else if (named != null)
-			{
-				value = named;
-			}
-			else
-			{
-				value = argument;
-			}
-		}
 		foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>())
 		{
-			if (Engine.Click(script, method, value))
+			if (Engine.Click(script, method, argument))
 			{
 				return;
 			}
@@ -148,14 +135,14 @@ public static class Program
 	}
 
 	/// <summary>What the player sees: each active menu with its buttons, and each active label.</summary>
-	static List<string> Screen()
+	public static List<string> Screen()
 	{
 		List<string> shown = new List<string>();
 		foreach (GameObject root in Engine.Roots().Where(r => r.activeInHierarchy))
 		{
 			foreach (GameObject go in Engine.Tree(root).Where(g => g.activeInHierarchy))
 			{
-				foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>().Where(s => s.GetType().Assembly != typeof(UnityEngine.Object).Assembly))
+				foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>().Where(s => s.GetType().Assembly != typeof(UnityEngine.Object).Assembly && !Engine.IsKept(root)))
 				{
 					IEnumerable<string> buttons = script.GetType().GetMethods()
 						.Where(m => m.DeclaringType == script.GetType() && m.IsPublic && !m.IsStatic && !m.IsSpecialName && m.GetParameters().Length <= 1)
@@ -163,7 +150,7 @@ public static class Program
 					shown.Add("[" + go.name + "] " + script.GetType().Name + ": " + string.Join(" ", buttons));
 				}
 				UILabel label = go.GetComponents<UILabel>().FirstOrDefault();
-				if (label != null && label.text.Length > 0)
+				if (label != null && !string.IsNullOrEmpty(label.text))
 				{
 					shown.Add("  " + go.name + ": \"" + label.text.Replace("\n", " ") + "\"");
 				}

@@ -3,6 +3,7 @@
  * files. Each builder creates the scene's root objects with the scripts, tags and names the code
  * looks up there; the engine then gives the fields left unset their blank placeholders.
  */
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -10,10 +11,67 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene("boot", Boot);
+		Engine.RegisterScene("MainMenuScene", MainMenu);
+	}
+
+	static GameObject Prefab(string path)
+	{
+		return (GameObject)Resources.Load(path);
+	}
+
+	static T Add<T>(string name, string tag = null) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		if (tag != null)
+		{
+			go.tag = tag;
+		}
+		return go.AddComponent<T>();
+	}
+
+	/// <summary>The registry of prefabs, in every scene that instantiates them.</summary>
+	static void Prefabs()
+	{
+		PrefabsContainer prefabs = Add<PrefabsContainer>("PrefabsContainer");
+		prefabs.MainMenuPrefab = Prefab("Menus/MainMenu");
+		prefabs.BuildTeamMenu = Prefab("Menus/BuildTeamMenu");
+		prefabs.PlayerLineUpMenu = Prefab("Menus/PlayerLineUpMenu");
+		prefabs.PlayerProfileMenu = Prefab("Menus/PlayerProfileMenu");
+		prefabs.SettingsMenu = Prefab("Menus/SettingsMenu");
+		prefabs.EpisodeMenu = Prefab("Menus/EpisodeMenu");
+		prefabs.mapMenu = Prefab("Menus/MapMenu");
+		prefabs.clashModeMenu = Prefab("Menus/ClashModeMenu");
+		prefabs.VersusMenuPrefab = Prefab("SubMenus/VersusMenu3d");
+		prefabs.PlayerGymMenu = Prefab("Menus/PlayerGymMenu");
+		prefabs.PlayerSelectionMenuPrefab = Prefab("Menus/PlayerCustomizationMenu");
+		prefabs.LoadingMenu = Prefab("SubMenus/LoadingMenu");
+		prefabs.AlertDialogue = Prefab("SubMenus/AlertDialog");
+		prefabs.InsufficientAmountDialogue = Prefab("SubMenus/InsufficientAmoutDialog");
+		prefabs.QuickMatchEndMenuManager = Prefab("SubMenus/QuickMatchEndMenu");
+		prefabs.RateUsDialogue = Prefab("SubMenus/RateUsDialog");
+		GameObject wrestler = Prefab("Prefabs/Wrestler");
+		prefabs.Player_MenuPrefab = wrestler;
+		prefabs.Sec_Player_MenuPrefab = wrestler;
+		prefabs.mainPlayerPrefab = new GameObject[] { wrestler };
+		prefabs.ParentBoxerPrefab = Prefab("Prefabs/ParentBoxer");
+		prefabs.Wrestlers = Enumerable.Repeat(wrestler, 20).ToArray();
+		prefabs.playerAvatars = Enumerable.Range(1, 20).Select(n => new Sprite { name = "w_" + n }).ToArray();
 	}
 
 	static void Boot()
 	{
-		new GameObject("AdLoader").AddComponent<AdloadPlistJsonData>();
+		AdloadPlistJsonData loader = Add<AdloadPlistJsonData>("AdLoader");
+		loader.jsonfile = (TextAsset)Resources.Load("AdSettings");
+		loader.Iosjsonfile = loader.jsonfile;
+	}
+
+	static void MainMenu()
+	{
+		Prefabs();
+		Add<Camera>("Main Camera", "MainCamera");
+		Add<MenuManager>("MenuManager");
+		Add<HeaderMenuListener>("Header", "Header");
+		BackgroundMusicController music = Add<BackgroundMusicController>("BGMController", "BGMController");
+		music.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "menu music" };
 	}
 }

@@ -24,9 +24,6 @@ public class PlayerLineUpManager : MonoBehaviour {
 
 	void Start () {
 		managerAdvice.text = ManagerConstants.managerAdvice;
-		lineUpManager.SetActive (true);
-		PlayerSwapManager.SetActive (false);
-		PlayerSkillManager.SetActive (false);
 	}
 
 	public void loadPlayerList () {
@@ -51,7 +48,7 @@ public class PlayerLineUpManager : MonoBehaviour {
 		}
 		for (int i = 0; i < lineUpPlayers.Length && i < teamLimit; i++) {
 			TeamManagement player = (TeamManagement)manager1.listPlayers [i];
-			UILabel[] labels = lineUpPlayers [i].GetComponentsInChildren<UILabel> ();
+			UILabel[] labels = lineUpPlayers [i].GetComponentsInChildren<UILabel> (true);
 			if (labels.Length >= 3) {
 				labels [0].text = player.ShirtNumber;
 				labels [1].text = player.PlayerName;

@@ -125,6 +125,12 @@ namespace UnityEngine
 			return LiveObjects().Where(g => g.transform.parent == null);
 		}
 
+		/// <summary>Whether a root object is kept across scene loads (DontDestroyOnLoad).</summary>
+		public static bool IsKept(GameObject root)
+		{
+			return root.keptOnLoad;
+		}
+
 		/// <summary>An object and all below it, parents before children.</summary>
 		public static List<GameObject> Tree(GameObject root)
 		{
@@ -405,11 +411,15 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Calls a public method of a script as an inspector-wired button does.</summary>
-		public static bool Click(MonoBehaviour target, string method, object argument)
+		/// <summary>
+		/// Calls a public method of a script as an inspector-wired button does. The argument, if any,
+		/// is typed as the method wants it: a number, a text, or the name of an object (looked for
+		/// below the script's own root first, as a button hands on one of its menu's objects).
+		/// </summary>
+		public static bool Click(MonoBehaviour target, string method, string argument)
 		{
 			MethodInfo m = FindMethod(target.GetType(), method, argument == null ? 0 : 1);
-			if (m == null)
+			if (m == null || !m.IsPublic)
 			{
 				return false;
 			}
@@ -417,7 +427,22 @@ namespace UnityEngine
 			if (argument != null)
 			{
 				Type wanted = m.GetParameters()[0].ParameterType;
-				arguments = new object[] { wanted.IsInstanceOfType(argument) ? argument : Convert.ChangeType(argument, wanted) };
+				object value;
+				if (wanted == typeof(GameObject) || typeof(Component).IsAssignableFrom(wanted))
+				{
+					GameObject named = Subtree(target.transform.root.gameObject).LastOrDefault(g => g.name == argument && g.activeInHierarchy)
+						?? LiveObjects().LastOrDefault(g => g.name == argument && g.activeInHierarchy);
+					value = named == null || wanted == typeof(GameObject) ? (object)named : named.GetComponent(wanted);
+				}
+				else if (wanted.IsEnum)
+				{
+					value = Enum.Parse(wanted, argument);
+				}
+				else
+				{
+					value = Convert.ChangeType(argument, wanted, System.Globalization.CultureInfo.InvariantCulture);
+				}
+				arguments = new object[] { value };
 			}
 			Call(target, m, arguments);
 			return true;

@@ -295,12 +295,14 @@ namespace UnityEngine
 			return components.Where(c => !c.destroyed).OfType<T>().ToArray();
 		}
 
-		public T[] GetComponentsInChildren<T>()
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			List<T> found = new List<T>();
 			foreach (GameObject go in Engine.Subtree(this))
 			{
-				if (go.activeInHierarchy || go.isTemplate)
+				if (includeInactive || go.activeInHierarchy || go.isTemplate)
 				{
 					found.AddRange(go.components.Where(c => !c.destroyed).OfType<T>());
 				}
@@ -364,6 +366,7 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,5 +32,37 @@ public abstract class Play : IDisposable
 	{
 		Engine.RegisterScene("Test", builder);
 		Engine.LoadScene(0);
+	}
+}
+
+/// <summary>The whole game as the host runs it, played by typed taps.</summary>
+public abstract class Game : Play
+{
+	/// <summary>Types taps, a line each, as a player at the host would.</summary>
+	protected static void Tap(params string[] lines)
+	{
+		foreach (string line in lines)
+		{
+			Program.Perform(line);
+		}
+	}
+
+	/// <summary>The active object of that name (a clone's too), or null.</summary>
+	protected static GameObject Shown(string name)
+	{
+		return Engine.LiveObjects().LastOrDefault(g => (g.name == name || g.name == name + "(Clone)") && g.activeInHierarchy);
+	}
+
+	/// <summary>The labels on screen below the named object, in order.</summary>
+	protected static string[] Labels(string name)
+	{
+		return Shown(name).GetComponentsInChildren<UILabel>().Select(l => l.text).ToArray();
+	}
+
+	/// <summary>Plays the first run's team building up to the line-up menu.</summary>
+	protected static void BuildTheTeam()
+	{
+		Program.Start();
+		Tap("click BuildTeamMenu hidemanager", "click BuildTeamMenu hidemanager", "click BuildTeamMenu buildTeamButtonCLicked", "wait 20", "click BuildTeamMenu hidemanager", "wait 1");
 	}
 }
