@@ -70,7 +70,10 @@ public static class Scenes
 		Prefabs();
 		Add<Camera>("Main Camera", "MainCamera");
 		Add<MenuManager>("MenuManager");
-		Add<HeaderMenuListener>("Header", "Header");
+		GameObject header = new GameObject("HeaderMenu");
+		header.tag = "Headermenu";
+		HeaderMenuListener headerBar = Add<HeaderMenuListener>("Header", "Header");
+		headerBar.transform.parent = header.transform;
 		BackgroundMusicController music = Add<BackgroundMusicController>("BGMController", "BGMController");
 		music.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "menu music" };
 	}

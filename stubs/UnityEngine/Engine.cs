@@ -52,6 +52,15 @@ namespace UnityEngine
 		/// <summary>Forgets every object, scene and schedule: a fresh player, for tests.</summary>
 		public static void Reset()
 		{
+			// what the last game left in static fields now compares equal to null
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components)
+				{
+					c.destroyed = true;
+				}
+			}
 			objects.Clear();
 			behaviours.Clear();
 			destroyQueue.Clear();

@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,18 +16,71 @@ public abstract class Play : IDisposable
 
 	protected Play()
 	{
+		FreshStatics();
 		Engine.Reset();
 		Application.persistentDataPath = saveFolder;
 	}
 
 	public void Dispose()
 	{
-		Assert.Equal(0, Engine.Exceptions);
+		Assert.True(Engine.Exceptions == 0, string.Join("\n", Engine.TakeLog().Where(line => line.StartsWith("Exception"))));
 		Engine.Reset();
 		if (Directory.Exists(saveFolder))
 		{
 			Directory.Delete(saveFolder, true);
 		}
+	}
+
+	static Dictionary<FieldInfo, object> firstValues;
+
+	/// <summary>The static fields as a new process has them: the values they held before any test ran.</summary>
+	static void FreshStatics()
+	{
+		if (firstValues == null)
+		{
+			firstValues = new Dictionary<FieldInfo, object>();
+			foreach (Assembly assembly in new[] { typeof(GameConstants).Assembly, typeof(Engine).Assembly })
+			{
+				foreach (Type type in assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+				{
+					foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						if (!field.IsLiteral)
+						{
+							firstValues[field] = Copy(field.GetValue(null));
+						}
+					}
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> first in firstValues)
+		{
+			if (!first.Key.IsInitOnly)
+			{
+				first.Key.SetValue(null, Copy(first.Value));
+			}
+			else if (first.Key.GetValue(null) is IList list && !list.IsFixedSize)
+			{
+				list.Clear();
+				foreach (object item in (IList)first.Value)
+				{
+					list.Add(item);
+				}
+			}
+		}
+	}
+
+	static object Copy(object value)
+	{
+		if (value is Array array)
+		{
+			return array.Clone();
+		}
+		if (value is ICollection)
+		{
+			return Activator.CreateInstance(value.GetType(), value);
+		}
+		return value;
 	}
 
 	/// <summary>Starts a one-scene game whose builder is given.</summary>
