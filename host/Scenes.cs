@@ -12,6 +12,9 @@ public static class Scenes
 	{
 		Engine.RegisterScene("boot", Boot);
 		Engine.RegisterScene("MainMenuScene", MainMenu);
+		Engine.RegisterScene("Wrestling_Match", Fight);
+		Engine.RegisterScene("MapScene", Map);
+		Engine.RegisterScene("Victory Scene", Victory);
 	}
 
 	static GameObject Prefab(string path)
@@ -65,16 +68,44 @@ public static class Scenes
 		loader.Iosjsonfile = loader.jsonfile;
 	}
 
+	/// <summary>The header bar with the coins, the name and the home and settings buttons.</summary>
+	static void Header()
+	{
+		GameObject header = new GameObject("HeaderMenu");
+		header.tag = "Headermenu";
+		HeaderMenuListener headerBar = Add<HeaderMenuListener>("Header", "Header");
+		headerBar.transform.parent = header.transform;
+	}
+
 	static void MainMenu()
 	{
 		Prefabs();
 		Add<Camera>("Main Camera", "MainCamera");
 		Add<MenuManager>("MenuManager");
-		GameObject header = new GameObject("HeaderMenu");
-		header.tag = "Headermenu";
-		HeaderMenuListener headerBar = Add<HeaderMenuListener>("Header", "Header");
-		headerBar.transform.parent = header.transform;
+		Header();
 		BackgroundMusicController music = Add<BackgroundMusicController>("BGMController", "BGMController");
 		music.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "menu music" };
+	}
+
+	static void Fight()
+	{
+		Prefabs();
+		Add<Camera>("Main Camera", "MainCamera");
+	}
+
+	/// <summary>The level map of the SmartLevelsMap plug-in (nothing in the game loads it).</summary>
+	static void Map()
+	{
+		Prefabs();
+		Add<Camera>("Main Camera", "MainCamera");
+		Add<MapMenuListner>("MapMenu");
+	}
+
+	/// <summary>The knockout tournament's victory screen; the header's home button leads back.</summary>
+	static void Victory()
+	{
+		Prefabs();
+		Add<Camera>("Main Camera", "MainCamera");
+		Header();
 	}
 }

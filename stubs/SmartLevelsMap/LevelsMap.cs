@@ -1,7 +1,7 @@
 /*
  * Stand-in for the SmartLevelsMap plug-in: the stars won on each level are kept in PlayerPrefs per
- * player (PlayerPrefsMapProgressManager.PlayerNumber), CompleteLevel records them and reports the
- * level reached, and SelectLevel is what a tap on a level of the map does (LevelSelected).
+ * player (PlayerPrefsMapProgressManager.PlayerNumber) and CompleteLevel records them. A tap on a
+ * level of the map would raise LevelSelected or LevelReached; no scene of the game holds such a map.
  */
 using System;
 using UnityEngine;
@@ -53,19 +53,6 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 			if (progress.LoadLevelStarsCount(number) < starsCount)
 			{
 				progress.SaveLevelStarsCount(number, starsCount);
-			}
-			if (LevelReached != null)
-			{
-				LevelReached(null, new LevelReachedEventArgs(number + 1));
-			}
-		}
-
-		/// <summary>A tap on a level of the map.</summary>
-		public static void SelectLevel(int number)
-		{
-			if (LevelSelected != null)
-			{
-				LevelSelected(null, new LevelReachedEventArgs(number));
 			}
 		}
 	}
