@@ -219,6 +219,8 @@ namespace UnityEngine
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static float Min(float a, float b) { return Math.Min(a, b); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Repeat(float t, float length) { return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length); }

@@ -1,0 +1,91 @@
+/*
+ * The enemy's brain and life. Once the fight has started and its hits are enabled, it strikes at
+ * its own pace (faster with more quickness) whenever the player is within reach; a strike lands
+ * unless the player guards, and its damage comes from the enemy's strength against the player's
+ * defence. LoseLife takes the player's damage from GameConstants.enemyLife.
+ */
+using UnityEngine;
+
+public class AiScript : MonoBehaviour {
+
+	public enum EnemyState {
+		idle, attack, impact, death
+	}
+
+	public enum enemyState {
+		IDLE, breathing, ROUND_VICTORY, ROUND_DEFEAT
+	}
+
+	public static AiScript instance;
+	public static EnemyState currentState;
+	public static enemyState enemyCurrentState;
+
+	public GameObject player;
+	public bool canAttack;
+	public bool canAutoRotate = true;
+	public bool subStarted;
+	public bool attackWhenSubstitute;
+	public float timeForNextAttack = 3f;
+	// the enemy raises its guard against this share of the player's strikes
+	public float guardChance = 0.2f;
+	public bool guarding;
+	public float reachMargin = 0.5f;
+
+	bool started;
+
+	void Awake () {
+		instance = this;
+		currentState = EnemyState.idle;
+		enemyCurrentState = enemyState.IDLE;
+	}
+
+	public void GameStarted () {
+		started = true;
+	}
+
+	// four seconds after the bell the enemy may strike
+	void enableHit () {
+		canAttack = true;
+	}
+
+	void Update () {
+		if (!started || !canAttack || !GameConstants.canPlay || GameConstants.isRoundOver || GameConstants.enemyLife <= 0 || GameConstants.playerLife <= 0) {
+			return;
+		}
+		guarding = Random.Range (0f, 1f) < guardChance;
+		timeForNextAttack -= Time.deltaTime;
+		if (timeForNextAttack > 0 || currentState != EnemyState.idle || player == null) {
+			return;
+		}
+		int attackType = GameConstants.Attack_Simple [Random.Range (0, GameConstants.Attack_Simple.Length)];
+		if (Vector3.Distance (transform.position, player.transform.position) <= playerCombat.AttackDistance (attackType) + reachMargin) {
+			Attack (attackType);
+		}
+		timeForNextAttack = 3f - 2f * GameConstants.ENEMY_QUICKNESS_VALUE / 100f;
+	}
+
+	void Attack (int attackType) {
+		currentState = EnemyState.attack;
+		AiAnimation.Share.Hit (attackType);
+		bool landed = !playerAnimation.isCovered;
+		float damage = playerCombat.Damage (attackType, GameConstants.ENEMY_STRENGTH_VALUE, GameConstants.PLAYER_DEFENCE_VALUE);
+		LevelManager.instance.AiHit (landed, damage);
+		if (landed) {
+			playerAnimation.Share.hitOnPlayer = true;
+			playerAnimation.Share.causedDamage = damage;
+			playerAnimation.Share.Impact (attackType);
+		} else {
+			playerAnimation.totalPunchDefended++;
+			playerAnimation.Share.Block ("jab");
+		}
+	}
+
+	public void LoseLife (float damage) {
+		GameConstants.enemyLife = Mathf.Max (0f, GameConstants.enemyLife - damage);
+	}
+
+	// the enemy has reached a weapon: it swings it at the player
+	public void AttackWithWeapon () {
+		AiWeaponController._instance.AttackChairButtonCalled (AiMovement._instance.weaponTarget.gameObject);
+	}
+}

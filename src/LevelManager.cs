@@ -1,0 +1,181 @@
+/*
+ * The match. It holds the fighters, their team models and substitutes, the ring and its pickup
+ * items, and runs the rounds: the clock runs GameConstants.totTime seconds a round for
+ * GameConstants.totRounds rounds once the entrance is over (startGame), each round's points and
+ * hit statistics are kept for the round-up menu, and a knock-out, a pin, the ladder's briefcase or
+ * the end of the last round decides GameConstants.winner and winStatus and opens the result menu.
+ */
+using UnityEngine;
+using System.Collections.Generic;
+
+public class LevelManager : MonoBehaviour {
+
+	public enum GameCameraState {
+		PLAYING, OWN_FOCUS, ENEMY_FOCUS, FAR_FOCUS, NEAR_FOCUS, Movement_Focus, Chair_Focus, ROUND_BREAK, OWN_DEATH, ENEMY_DEATH
+	}
+
+	public static LevelManager instance;
+	public static GameCameraState cameraState;
+
+	public static bool hasInstance {
+		get { return instance != null; }
+	}
+
+	public GameObject currentPlayer;
+	public GameObject player;
+	public GameObject enemy;
+	public GameObject priPlayer;
+	public GameObject priEnemy;
+	public GameObject subPlayer;
+	public GameObject subEnemy;
+	public List<GameObject> Players = new List<GameObject> ();
+	public List<GameObject> Player_Substitutes = new List<GameObject> ();
+	public List<GameObject> Enemies = new List<GameObject> ();
+	public List<GameObject> Enemy_Substitutes = new List<GameObject> ();
+	public GameObject ringOrigin;
+	public GameObject ladder;
+	public GameObject[] pickupItems;
+	public GameObject playerManager;
+	public bool substitute;
+	public bool shouldMoveLeft, shouldMoveRight, shouldPlayPinAnimation;
+	public string matchResults = string.Empty;
+
+	// the round break dialog and the result menu after a knock-out, pin or briefcase
+	public GameObject roundBreakDialog;
+	public GameObject matchEndMenu;
+
+	public int plTotalHitsPerRound, plSuccessHitsPerRound, plEffectivityPerRound;
+	public int aiTotalHitsPerRound, aiSuccessHitsPerRound, aiEffectivityPerRound;
+
+	// damage dealt this round by each side: the round's points
+	public float plRoundDamage, aiRoundDamage;
+	public float roundTime;
+	bool roundRunning;
+	bool matchOver;
+
+	void Awake () {
+		instance = this;
+		GameConstants.ResetNecessaryValues ();
+		GameConstants.clearAllValues ();
+		GameConstants.winner = GameConstants.Winner.NONE;
+	}
+
+	// sent when the entrance is over
+	void startGame () {
+		roundTime = 0;
+		roundRunning = true;
+	}
+
+	void Update () {
+		if (matchOver) {
+			return;
+		}
+		if (!roundRunning) {
+			// the round-up menu lets the next round begin
+			if (GameConstants.isGameStarted && !GameConstants.isRoundOver && GameConstants.canPlay && GameConstants.winStatus == GameConstants.WinStatus.NONE && GameConstants.plRoundPoints.Count > 0) {
+				GameConstants.currentRound++;
+				roundTime = 0;
+				roundRunning = true;
+			}
+			return;
+		}
+		if (GameConstants.enemyLife <= 0) {
+			EndMatch (GameConstants.Winner.PLAYER, GameConstants.WinStatus.KNOCKOUT);
+		} else if (GameConstants.playerLife <= 0) {
+			EndMatch (GameConstants.Winner.AI, GameConstants.WinStatus.KNOCKOUT);
+		} else {
+			roundTime += Time.deltaTime;
+			if (roundTime >= GameConstants.totTime) {
+				EndRound ();
+			}
+		}
+	}
+
+	// a strike that landed, for the round's statistics and points
+	public void PlayerHit (bool landed, float damage) {
+		plTotalHitsPerRound++;
+		if (landed) {
+			plSuccessHitsPerRound++;
+			plRoundDamage += damage;
+		}
+	}
+
+	public void AiHit (bool landed, float damage) {
+		aiTotalHitsPerRound++;
+		if (landed) {
+			aiSuccessHitsPerRound++;
+			aiRoundDamage += damage;
+		}
+	}
+
+	void KeepRoundPoints () {
+		GameConstants.plRoundPoints.Add (plRoundDamage);
+		GameConstants.aiRoundPoints.Add (aiRoundDamage);
+		GameConstants.totalPlayerPoints += plRoundDamage;
+		GameConstants.totalAIPoints += aiRoundDamage;
+		plRoundDamage = aiRoundDamage = 0;
+	}
+
+	// the clock ran out: a break, or after the last round the points decide
+	void EndRound () {
+		roundRunning = false;
+		KeepRoundPoints ();
+		if (GameConstants.currentRound >= GameConstants.totRounds) {
+			matchOver = true;
+			Decide (GameConstants.totalPlayerPoints > GameConstants.totalAIPoints ? GameConstants.Winner.PLAYER : GameConstants.Winner.AI, GameConstants.WinStatus.TIMEOUT);
+		}
+		cameraState = GameCameraState.ROUND_BREAK;
+		Instantiate (roundBreakDialog);
+	}
+
+	void Decide (int winner, GameConstants.WinStatus how) {
+		GameConstants.winner = winner;
+		GameConstants.winStatus = how;
+		matchResults = winner == GameConstants.Winner.PLAYER ? "Win" : "Lose";
+	}
+
+	// a knock-out, a pin or the briefcase ends the match at once
+	public void EndMatch (int winner, GameConstants.WinStatus how) {
+		if (matchOver) {
+			return;
+		}
+		matchOver = true;
+		roundRunning = false;
+		KeepRoundPoints ();
+		Decide (winner, how);
+		cameraState = winner == GameConstants.Winner.PLAYER ? GameCameraState.ENEMY_DEATH : GameCameraState.OWN_DEATH;
+		if (winner == GameConstants.Winner.AI) {
+			currentPlayer.GetComponent<playerAnimation> ().Dead ();
+		}
+		Invoke ("ShowMatchEnd", 3f);
+	}
+
+	void ShowMatchEnd () {
+		Time.timeScale = 1;
+		Instantiate (matchEndMenu);
+	}
+
+	// a fighter pins the downed opponent: the referee counts him out
+	public void Pin () {
+		EndMatch (GameConstants.enemyLife <= GameConstants.playerLife ? GameConstants.Winner.PLAYER : GameConstants.Winner.AI, GameConstants.WinStatus.KNOCKOUT);
+	}
+
+	// the briefcase on the ladder was grabbed
+	public void MoneyInBank_Completed () {
+		bool playerGrabbed = TitleRewardController.instance.chairGrip.tag == "ChairGrip";
+		EndMatch (playerGrabbed ? GameConstants.Winner.PLAYER : GameConstants.Winner.AI, GameConstants.WinStatus.KNOCKOUT);
+	}
+
+	// the weapons in the ring can be picked up (layer 9) or not (layer 16)
+	public void Activate_PickupItems () {
+		foreach (GameObject item in pickupItems) {
+			item.layer = 9;
+		}
+	}
+
+	public void Deactivate_PickupItems () {
+		foreach (GameObject item in pickupItems) {
+			item.layer = 16;
+		}
+	}
+}
