@@ -134,7 +134,7 @@ public static class Program
 		Console.WriteLine(objectName + " has no button " + method);
 	}
 
-	/// <summary>What the player sees: each active menu with its buttons, and each active label.</summary>
+	/// <summary>What the player sees: each active menu with its buttons, each active label, and each bar not full.</summary>
 	public static List<string> Screen()
 	{
 		List<string> shown = new List<string>();
@@ -148,6 +148,11 @@ public static class Program
 						.Where(m => m.DeclaringType == script.GetType() && m.IsPublic && !m.IsStatic && !m.IsSpecialName && m.GetParameters().Length <= 1)
 						.Select(m => m.Name).Distinct();
 					shown.Add("[" + go.name + "] " + script.GetType().Name + ": " + string.Join(" ", buttons));
+				}
+				UISprite bar = go.GetComponents<UISprite>().FirstOrDefault();
+				if (bar != null && bar.fillAmount < 1f)
+				{
+					shown.Add("  " + go.name + ": " + Math.Round(bar.fillAmount * 100) + "%");
 				}
 				UILabel label = go.GetComponents<UILabel>().FirstOrDefault();
 				if (label != null && !string.IsNullOrEmpty(label.text))

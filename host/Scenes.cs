@@ -24,12 +24,26 @@ public static class Scenes
 
 	static T Add<T>(string name, string tag = null) where T : Component
 	{
+		return Make(name, tag, null, typeof(T)).GetComponent<T>();
+	}
+
+	/// <summary>An object of the scene, with its tag, its parent and its scripts.</summary>
+	static GameObject Make(string name, string tag, GameObject parent, params System.Type[] scripts)
+	{
 		GameObject go = new GameObject(name);
 		if (tag != null)
 		{
 			go.tag = tag;
 		}
-		return go.AddComponent<T>();
+		if (parent != null)
+		{
+			go.transform.parent = parent.transform;
+		}
+		foreach (System.Type script in scripts)
+		{
+			go.AddComponent(script);
+		}
+		return go;
 	}
 
 	/// <summary>The registry of prefabs, in every scene that instantiates them.</summary>
@@ -52,6 +66,7 @@ public static class Scenes
 		prefabs.InsufficientAmountDialogue = Prefab("SubMenus/InsufficientAmoutDialog");
 		prefabs.QuickMatchEndMenuManager = Prefab("SubMenus/QuickMatchEndMenu");
 		prefabs.RateUsDialogue = Prefab("SubMenus/RateUsDialog");
+		prefabs.PauseMenu = Prefab("SubMenus/PauseMenu");
 		GameObject wrestler = Prefab("Prefabs/Wrestler");
 		prefabs.Player_MenuPrefab = wrestler;
 		prefabs.Sec_Player_MenuPrefab = wrestler;
@@ -87,10 +102,74 @@ public static class Scenes
 		music.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "menu music" };
 	}
 
+	/// <summary>The ring: the two fighters and their benches, the HUD, the entrance and the camera.</summary>
 	static void Fight()
 	{
 		Prefabs();
-		Add<Camera>("Main Camera", "MainCamera");
+		LevelManager level = Add<LevelManager>("LevelManager", "LevelManager");
+		level.roundBreakDialog = Prefab("SubMenus/RoundBreakDialog");
+		level.matchEndMenu = Prefab("SubMenus/MatchEndMenu_KO");
+		level.ringOrigin = Make("RingCenter", "RingCenter", null);
+		Make("wall", "wall", null);
+		GameObject pickUp = Make("PickUp", "PickUp", null, typeof(PickupItemsContainer));
+		GameObject chair = Make("Chair", null, pickUp, typeof(PickItemManager), typeof(Rigidbody), typeof(BoxCollider));
+		chair.transform.position = new Vector3(3f, 0f, 3f);
+		GameObject table = Make("Table", null, pickUp, typeof(PickItemManager), typeof(Rigidbody), typeof(BoxCollider));
+		table.transform.position = new Vector3(-3f, 0f, 3f);
+		level.pickupItems = new GameObject[] { chair, table };
+		level.ladder = Make("Ladder", null, null);
+		level.ladder.SetActive(false);
+		// the entrance starts first: it hides the fighters until the bell
+		Make("EntranceCamera", null, null, typeof(EntranceCamera));
+		WarmUpPlayersMenuManager warmUp = ((GameObject)Object.Instantiate(Prefab("Scenes/WarmUp"))).GetComponent<WarmUpPlayersMenuManager>();
+		warmUp.name = "WarmUp";
+		warmUp.entranceClips = new AudioClip[] { new AudioClip { name = "entrance 1" }, new AudioClip { name = "entrance 2" } };
+		Object.Instantiate(Prefab("Scenes/Entrance")).name = "EntrancePlayers";
+
+		GameObject fighters = Make("Fighters", null, null);
+		level.playerManager = fighters;
+		PlayerInstantiationScript team = Make("PlayerContainer", null, fighters, typeof(PlayerInstantiationScript)).GetComponent<PlayerInstantiationScript>();
+		GameObject player = Make("Player", "MyPlayer", fighters, typeof(CharacterController), typeof(Animator), typeof(Animation), typeof(AudioSource),
+			typeof(playerAnimation), typeof(playerCombat), typeof(playerStatus), typeof(playerMovement));
+		player.GetComponent<Animator>().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load("WrestlerController");
+		player.GetComponent<playerAnimation>().playerContainer = team.gameObject;
+		player.transform.position = new Vector3(-1.5f, 0f, 0f);
+		Make("PlayerSubstituteManager", null, player, typeof(PlayerSubstituteManager));
+		Make("PlayerCollider", "PlayerCollider", player, typeof(CharacterController), typeof(ChairController));
+		level.currentPlayer = level.player = level.priPlayer = player;
+
+		GameObject enemyContainer = Make("EnemyContainer", null, fighters);
+		GameObject enemy = Make("PlayerEnemyIA", "OponentTeam", fighters, typeof(EnemyInstantiationScript), typeof(CharacterController), typeof(Animator), typeof(AudioSource),
+			typeof(AiScript), typeof(AiAnimation), typeof(AiMovement), typeof(AiWeaponController));
+		enemy.GetComponent<Animator>().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load("WrestlerController");
+		enemy.GetComponent<AiAnimation>().enemyContainer = enemyContainer;
+		enemy.transform.position = new Vector3(1.5f, 0f, 0f);
+		level.enemy = enemy;
+		Make("EnemyCollider", "EnemyCollider", enemy);
+
+		GameObject enemyTeam = Make("SecondaryEnemy", null, fighters, typeof(EnemyInstantiationScript));
+		PlayerInstantiationScript bench = Make("PlayerBench", null, fighters, typeof(PlayerInstantiationScript)).GetComponent<PlayerInstantiationScript>();
+		bench.bench = true;
+		for (int i = 0; i < 2; i++)
+		{
+			team.myPlayers_Transfrom.Add(new PlayerInstantiationScript.PlayersTransform());
+			bench.myPlayers_Transfrom.Add(new PlayerInstantiationScript.PlayersTransform { position = new Vector3(-4f, 0f, -4f + i) });
+			enemy.GetComponent<EnemyInstantiationScript>().enemiesTransforms.Add(new EnemyInstantiationScript.EnemyTransform { scale = Vector3.one });
+			enemyTeam.GetComponent<EnemyInstantiationScript>().enemiesTransforms.Add(new EnemyInstantiationScript.EnemyTransform { position = new Vector3(4f, 0f, 4f - i), scale = Vector3.one });
+		}
+		Make("SubstitutePlayer", "SubstitutePlayer", null, typeof(SubstitutePlayerManager)).transform.position = new Vector3(-4f, 0f, -4f);
+		Make("SubstituteEnemy", "SubstituteEnemy", null, typeof(SubstituteEnemyManager)).transform.position = new Vector3(4f, 0f, 4f);
+
+		Add<Camera>("Main Camera", "MainCamera").gameObject.AddComponent<CameraScript>();
+		Make("CameraObject", "CameraObject", null);
+		SoundEffectManager sounds = Add<SoundEffectManager>("SoundEffectManager", "SoundEffectManager");
+		sounds.gameObject.AddComponent<AudioSource>();
+		sounds.deathSoundClip = new AudioClip[] { new AudioClip { name = "death" } };
+		GameObject hud = (GameObject)Object.Instantiate(Prefab("Scenes/HUD"));
+		hud.name = "HUD";
+		hud.transform.parent = fighters.transform;
+		Make("MovementFocus", "MovementFocus", null, typeof(MovementCameraFocus));
+		hud.GetComponent<HUDMenu>().joystick = Make("Joystick", "Joystick", null);
 	}
 
 	/// <summary>The level map of the SmartLevelsMap plug-in (nothing in the game loads it).</summary>

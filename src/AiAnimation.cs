@@ -46,7 +46,7 @@ public class AiAnimation : MonoBehaviour
 
         // get the animator
         if (GameConstants.mode != GameConstants.GameMode.TUTORIAL) {
-            animator = LevelManager.instance.Enemies[0].GetComponent<Animator>();
+            animator = GetComponent<Animator>();
             animator.avatar = LevelManager.instance.Enemies[0].GetComponent<Animator>().avatar;
         }
         else {

@@ -1,5 +1,6 @@
 /*
- * The enemy's brain and life. Once the fight has started and its hits are enabled, it strikes at
+ * The enemy's brain and life. Once the fight has started it faces the player unless walking
+ * elsewhere, and once its hits are enabled it strikes at
  * its own pace (faster with more quickness) whenever the player is within reach; a strike lands
  * unless the player guards, and its damage comes from the enemy's strength against the player's
  * defence. LoseLife takes the player's damage from GameConstants.enemyLife.
@@ -29,7 +30,7 @@ public class AiScript : MonoBehaviour {
 	// the enemy raises its guard against this share of the player's strikes
 	public float guardChance = 0.2f;
 	public bool guarding;
-	public float reachMargin = 0.5f;
+	public float reachMargin = 1f;
 
 	bool started;
 
@@ -49,10 +50,17 @@ public class AiScript : MonoBehaviour {
 	}
 
 	void Update () {
-		if (!started || !canAttack || !GameConstants.canPlay || GameConstants.isRoundOver || GameConstants.enemyLife <= 0 || GameConstants.playerLife <= 0) {
+		if (started && canAutoRotate && player != null) {
+			Vector3 target = player.transform.position;
+			transform.LookAt (new Vector3 (target.x, transform.position.y, target.z));
+		}
+		if (!started || !GameConstants.canPlay || GameConstants.isRoundOver || GameConstants.enemyLife <= 0 || GameConstants.playerLife <= 0) {
 			return;
 		}
 		guarding = Random.Range (0f, 1f) < guardChance;
+		if (!canAttack) {
+			return;
+		}
 		timeForNextAttack -= Time.deltaTime;
 		if (timeForNextAttack > 0 || currentState != EnemyState.idle || player == null) {
 			return;

@@ -1,6 +1,7 @@
 /*
- * The fight's HUD: the active wrestler's face, the combo meter (it fills as the player's strikes
- * land, GameConstants.playerComboStamina out of 100) and the joystick, hidden and shown again.
+ * The fight's HUD: the active wrestler's face, both fighters' life bars, the combo meter (it fills
+ * as the player's strikes land, GameConstants.playerComboStamina out of 100) and the joystick,
+ * hidden and shown again.
  */
 using UnityEngine;
 
@@ -10,6 +11,7 @@ public class HUDMenu : MonoBehaviour {
 
 	public UISprite ownFace1;
 	public UISprite playerComboCircle;
+	public UISprite playerLifeBar, enemyLifeBar;
 	public GameObject joystick;
 
 	void Awake () {
@@ -22,6 +24,8 @@ public class HUDMenu : MonoBehaviour {
 
 	void Update () {
 		playerComboCircle.fillAmount = GameConstants.playerComboStamina / 100f;
+		playerLifeBar.fillAmount = GameConstants.playerLife / 100f;
+		enemyLifeBar.fillAmount = GameConstants.enemyLife / 100f;
 	}
 
 	public void ShowJoystick () {

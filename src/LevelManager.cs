@@ -51,6 +51,7 @@ public class LevelManager : MonoBehaviour {
 	public float plRoundDamage, aiRoundDamage;
 	public float roundTime;
 	bool roundRunning;
+	bool breakShown;
 	bool matchOver;
 
 	void Awake () {
@@ -58,6 +59,7 @@ public class LevelManager : MonoBehaviour {
 		GameConstants.ResetNecessaryValues ();
 		GameConstants.clearAllValues ();
 		GameConstants.winner = GameConstants.Winner.NONE;
+		GameConstants.LoadAllGymValues ();
 	}
 
 	// sent when the entrance is over
@@ -71,8 +73,11 @@ public class LevelManager : MonoBehaviour {
 			return;
 		}
 		if (!roundRunning) {
-			// the round-up menu lets the next round begin
-			if (GameConstants.isGameStarted && !GameConstants.isRoundOver && GameConstants.canPlay && GameConstants.winStatus == GameConstants.WinStatus.NONE && GameConstants.plRoundPoints.Count > 0) {
+			// the next round begins when the round-up menu is closed
+			if (GameConstants.isRoundOver) {
+				breakShown = true;
+			} else if (breakShown && GameConstants.canPlay) {
+				breakShown = false;
 				GameConstants.currentRound++;
 				roundTime = 0;
 				roundRunning = true;
@@ -147,7 +152,8 @@ public class LevelManager : MonoBehaviour {
 		if (winner == GameConstants.Winner.AI) {
 			currentPlayer.GetComponent<playerAnimation> ().Dead ();
 		}
-		Invoke ("ShowMatchEnd", 3f);
+		// in game time: the knock-out plays in slow motion
+		Invoke ("ShowMatchEnd", 0.4f);
 	}
 
 	void ShowMatchEnd () {

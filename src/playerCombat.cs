@@ -19,9 +19,12 @@ public class playerCombat : MonoBehaviour {
 	public static myPlayerState currentState;
 	public static playerState playerCurrentState;
 
-	public bool canAct = true;
+	// no strike once a fighter is down or the round is over
+	public bool canAct {
+		get { return GameConstants.playerLife > 0 && GameConstants.enemyLife > 0 && !GameConstants.isRoundOver; }
+	}
 	// how much further than the attack's distance a strike still reaches
-	public float reachMargin = 0.5f;
+	public float reachMargin = 1f;
 
 	playerAnimation anim;
 

@@ -6,6 +6,9 @@
  * clip length. The controller data (Resources/NAME.controller, JSON: { "default": "idle",
  * "states": { "attack": { "length": 1.2, "behaviours": ["AttackSMB"] } } }) names each state's clip
  * length and its StateMachineBehaviours, which get OnStateEnter, OnStateUpdate and OnStateExit.
+ * Its "motion" list is the root motion of the walk clips: { "bool": gate (optional), "float": name,
+ * "values": { "<value of the float>": [x, y, z] } } moves the object that many units a second along
+ * its own axes (through its CharacterController, if it has one) while the gate is up.
  * With no controller, any raised bool names a state of one second.
  */
 using System;
@@ -24,8 +27,16 @@ namespace UnityEngine
 			public List<Type> behaviours = new List<Type>();
 		}
 
+		internal class Motion
+		{
+			public string gate;
+			public string parameter;
+			public Dictionary<float, Vector3> velocities = new Dictionary<float, Vector3>();
+		}
+
 		internal string defaultState = "idle";
 		internal readonly Dictionary<string, State> states = new Dictionary<string, State>();
+		internal readonly List<Motion> motions = new List<Motion>();
 
 		internal static RuntimeAnimatorController Read(string name, string json)
 		{
@@ -52,6 +63,24 @@ namespace UnityEngine
 						}
 					}
 					controller.states[state.Name] = s;
+				}
+				if (doc.RootElement.TryGetProperty("motion", out value))
+				{
+					foreach (JsonElement m in value.EnumerateArray())
+					{
+						Motion motion = new Motion { parameter = m.GetProperty("float").GetString() };
+						JsonElement gate;
+						if (m.TryGetProperty("bool", out gate))
+						{
+							motion.gate = gate.GetString();
+						}
+						foreach (JsonProperty v in m.GetProperty("values").EnumerateObject())
+						{
+							float[] xyz = v.Value.EnumerateArray().Select(e => e.GetSingle()).ToArray();
+							motion.velocities[float.Parse(v.Name, System.Globalization.CultureInfo.InvariantCulture)] = new Vector3(xyz[0], xyz[1], xyz[2]);
+						}
+						controller.motions.Add(motion);
+					}
 				}
 			}
 			return controller;
@@ -254,6 +283,32 @@ namespace UnityEngine
 			}
 			stateTime += deltaTime * speed;
 			Each(state, (b, info) => b.OnStateUpdate(this, info, 0));
+			ApplyRootMotion(deltaTime);
+		}
+
+		void ApplyRootMotion(float deltaTime)
+		{
+			if (controller == null)
+			{
+				return;
+			}
+			foreach (RuntimeAnimatorController.Motion motion in controller.motions)
+			{
+				Vector3 velocity;
+				if ((motion.gate == null || GetBool(motion.gate)) && motion.velocities.TryGetValue(GetFloat(motion.parameter), out velocity))
+				{
+					Vector3 step = transform.rotation * velocity * deltaTime * speed;
+					CharacterController body = GetComponent<CharacterController>();
+					if (body != null)
+					{
+						body.Move(step);
+					}
+					else
+					{
+						transform.position += step;
+					}
+				}
+			}
 		}
 	}
 }

@@ -134,6 +134,12 @@ namespace UnityEngine
 			return LiveObjects().Where(g => g.transform.parent == null);
 		}
 
+		/// <summary>True while a scene's builder runs: what it makes wakes when the scene is built.</summary>
+		internal static bool Loading
+		{
+			get { return loadingObjects != null; }
+		}
+
 		/// <summary>Whether a root object is kept across scene loads (DontDestroyOnLoad).</summary>
 		public static bool IsKept(GameObject root)
 		{
@@ -170,7 +176,7 @@ namespace UnityEngine
 			{
 				return;
 			}
-			if (c.gameObject.isPlaceholder)
+			if (c.gameObject.isPlaceholder && loadingObjects == null)
 			{
 				Placeholders.Fill(c, c.gameObject.placeholderDepth);
 			}
@@ -622,14 +628,15 @@ namespace UnityEngine
 			{
 				LogException(e);
 			}
-			loadingObjects = null;
-			foreach (GameObject go in made)
+			// the placeholders too wake with the scene, not before it
+			for (int i = 0; i < made.Count; i++)
 			{
-				foreach (Component c in go.components.ToList())
+				foreach (Component c in made[i].components.ToList())
 				{
-					Placeholders.Fill(c, 0);
+					Placeholders.Fill(c, made[i].isPlaceholder ? made[i].placeholderDepth : 0);
 				}
 			}
+			loadingObjects = null;
 			Activate(made);
 		}
 

@@ -115,6 +115,30 @@ public abstract class Game : Play
 		return Shown(name).GetComponentsInChildren<UILabel>().Select(l => l.text).ToArray();
 	}
 
+	/// <summary>A returning player named Ann, at the main menu.</summary>
+	protected static void StartAsReturningPlayer()
+	{
+		GameConstants.UserPlayed();
+		PlayerPrefs.SetString("playerName", "Ann");
+		PlayerPrefs.Save();
+		Program.Start();
+	}
+
+	/// <summary>From the main menu to the bell of the first level's fight, past its entrance.</summary>
+	protected static void StartTheFirstLevelsFight()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1", "click MapMenu OpenLevel 1", "wait 1",
+			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 5");
+	}
+
+	/// <summary>Puts the enemy that far in front of the player.</summary>
+	protected static void EnemyAt(float distance)
+	{
+		Transform player = LevelManager.instance.player.transform;
+		LevelManager.instance.enemy.transform.position = player.position + new Vector3(distance, 0f, 0f);
+	}
+
 	/// <summary>Plays the first run's team building up to the line-up menu.</summary>
 	protected static void BuildTheTeam()
 	{

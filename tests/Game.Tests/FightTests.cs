@@ -1,0 +1,88 @@
+using UnityEngine;
+using Xunit;
+
+public class FightTests : Game
+{
+	[Fact]
+	public void AStrikeHurtsTheEnemyOnlyWithinReachAndWhenHeDoesNotGuard()
+	{
+		StartTheFirstLevelsFight();
+		AiScript.instance.canAttack = false;
+		AiScript.instance.guardChance = 0f;
+
+		EnemyAt(4f);
+		Tap("click HUD Button_Jab_Cross", "wait 1");
+		Assert.Equal(100f, GameConstants.enemyLife);
+		Assert.Equal(1, LevelManager.instance.plTotalHitsPerRound);
+		Assert.Equal(0, LevelManager.instance.plSuccessHitsPerRound);
+
+		EnemyAt(1.5f);
+		Tap("click HUD Button_Jab_Cross", "wait 1");
+		Assert.True(GameConstants.enemyLife < 100f);
+		Assert.Equal(1, LevelManager.instance.plSuccessHitsPerRound);
+		float afterHit = GameConstants.enemyLife;
+
+		AiScript.instance.guardChance = 1f;
+		Tap("wait 0.1", "click HUD Button_Jab_Cross", "wait 1");
+		Assert.Equal(afterHit, GameConstants.enemyLife);
+	}
+
+	[Fact]
+	public void AGuardingPlayerTakesNoDamageFromTheEnemysStrikes()
+	{
+		StartTheFirstLevelsFight();
+		EnemyAt(1.5f);
+
+		Tap("click HUD blockPressed", "wait 6");
+		Assert.True(LevelManager.instance.aiTotalHitsPerRound > 0);
+		Assert.Equal(0, LevelManager.instance.aiSuccessHitsPerRound);
+		Assert.Equal(100f, GameConstants.playerLife);
+
+		Tap("click HUD blockReleased", "wait 6");
+		Assert.True(GameConstants.playerLife < 100f);
+	}
+
+	[Fact]
+	public void AKnockOutEndsTheMatchAndTheResultMenuNamesTheWinner()
+	{
+		StartTheFirstLevelsFight();
+		AiScript.instance.canAttack = false;
+		AiScript.instance.guardChance = 0f;
+		GameConstants.enemyLife = 4f;
+		EnemyAt(1.5f);
+
+		Tap("click HUD Button_Jab_Cross", "wait 5");
+
+		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
+		Assert.Equal(GameConstants.WinStatus.KNOCKOUT, GameConstants.winStatus);
+		Assert.Equal("result: win", Shown("MatchEndMenu_KO").GetComponent<KOMatchEndMenuListener>().results.text);
+		Assert.True(GameConstants.isItemUnlocked("1_Level_2"));
+	}
+
+	[Fact]
+	public void TheClockEndsEachRoundIntoABreakAndTheLastRoundOnPoints()
+	{
+		GameConstants.totTime = 10;
+		GameConstants.totRounds = 2;
+		StartTheFirstLevelsFight();
+		AiScript.instance.canAttack = false;
+		AiScript.instance.guardChance = 0f;
+		EnemyAt(1.5f);
+		Tap("click HUD Button_Jab_Cross", "wait 10");
+
+		Assert.NotNull(Shown("RoundBreakDialog"));
+		Assert.Equal(0f, Time.timeScale);
+		Tap("click dialog closeDialogButtonClicked", "wait 1");
+		RoundUpMenuListener roundUp = Shown("RoundUpScoringMenu").GetComponent<RoundUpMenuListener>();
+		Assert.Equal("1", roundUp.pTotHits.text);
+		Assert.Equal("1", roundUp.currentRoundLabel.text);
+		Assert.Equal(GameConstants.WinStatus.NONE, GameConstants.winStatus);
+
+		Tap("click RoundUpScoringMenu resumeButtonClicked", "wait 11");
+		Assert.Equal(2, GameConstants.currentRound);
+		Assert.Equal(GameConstants.WinStatus.TIMEOUT, GameConstants.winStatus);
+		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
+		Assert.Equal(2, GameConstants.plRoundPoints.Count);
+		Assert.NotNull(Shown("RoundBreakDialog"));
+	}
+}
