@@ -7,8 +7,7 @@ public class FightTests : Game
 	public void AStrikeHurtsTheEnemyOnlyWithinReachAndWhenHeDoesNotGuard()
 	{
 		StartTheFirstLevelsFight();
-		AiScript.instance.canAttack = false;
-		AiScript.instance.guardChance = 0f;
+		QuietEnemy();
 
 		EnemyAt(4f);
 		Tap("click HUD Button_Jab_Cross", "wait 1");
@@ -23,7 +22,8 @@ public class FightTests : Game
 		float afterHit = GameConstants.enemyLife;
 
 		AiScript.instance.guardChance = 1f;
-		Tap("wait 0.1", "click HUD Button_Jab_Cross", "wait 1");
+		AiScript.instance.guarding = true;
+		Tap("click HUD Button_Jab_Cross", "wait 1");
 		Assert.Equal(afterHit, GameConstants.enemyLife);
 	}
 
@@ -33,7 +33,7 @@ public class FightTests : Game
 		StartTheFirstLevelsFight();
 		EnemyAt(1.5f);
 
-		Tap("click HUD blockPressed", "wait 6");
+		Tap("click HUD blockPressed", "wait 8");
 		Assert.True(LevelManager.instance.aiTotalHitsPerRound > 0);
 		Assert.Equal(0, LevelManager.instance.aiSuccessHitsPerRound);
 		Assert.Equal(100f, GameConstants.playerLife);
@@ -46,8 +46,7 @@ public class FightTests : Game
 	public void AKnockOutEndsTheMatchAndTheResultMenuNamesTheWinner()
 	{
 		StartTheFirstLevelsFight();
-		AiScript.instance.canAttack = false;
-		AiScript.instance.guardChance = 0f;
+		QuietEnemy();
 		GameConstants.enemyLife = 4f;
 		EnemyAt(1.5f);
 
@@ -57,6 +56,13 @@ public class FightTests : Game
 		Assert.Equal(GameConstants.WinStatus.KNOCKOUT, GameConstants.winStatus);
 		Assert.Equal("result: win", Shown("MatchEndMenu_KO").GetComponent<KOMatchEndMenuListener>().results.text);
 		Assert.True(GameConstants.isItemUnlocked("1_Level_2"));
+
+		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1");
+		Assert.Equal(500 + GameConstants.CoinsEarnQuickMatchWin, GameConstants.getCoins());
+		Assert.Equal(1, GameConstants.totalNumberOfMatchesWon());
+		Tap("click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Assert.NotNull(Shown("PlayerLineUpMenu"));
 	}
 
 	[Fact]
@@ -65,10 +71,9 @@ public class FightTests : Game
 		GameConstants.totTime = 10;
 		GameConstants.totRounds = 2;
 		StartTheFirstLevelsFight();
-		AiScript.instance.canAttack = false;
-		AiScript.instance.guardChance = 0f;
+		QuietEnemy();
 		EnemyAt(1.5f);
-		Tap("click HUD Button_Jab_Cross", "wait 10");
+		Tap("click HUD Button_Jab_Cross", "wait 12");
 
 		Assert.NotNull(Shown("RoundBreakDialog"));
 		Assert.Equal(0f, Time.timeScale);

@@ -18,6 +18,7 @@ public abstract class Play : IDisposable
 	{
 		FreshStatics();
 		Engine.Reset();
+		UnityEngine.Random.InitState(7);
 		Application.persistentDataPath = saveFolder;
 	}
 
@@ -129,7 +130,16 @@ public abstract class Game : Play
 	{
 		StartAsReturningPlayer();
 		Tap("click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1", "click MapMenu OpenLevel 1", "wait 1",
-			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 5");
+			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+	}
+
+	/// <summary>An enemy that neither strikes nor guards.</summary>
+	protected static void QuietEnemy()
+	{
+		AiScript.instance.CancelInvoke("enableHit");
+		AiScript.instance.canAttack = false;
+		AiScript.instance.guardChance = 0f;
+		AiScript.instance.guarding = false;
 	}
 
 	/// <summary>Puts the enemy that far in front of the player.</summary>
