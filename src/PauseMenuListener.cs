@@ -43,7 +43,7 @@ public class PauseMenuListener : MonoBehaviour {
 
 	private void QuitMatchConfirm(){
 		GameConstants.winner = GameConstants.Winner.AI;
-		if (GameConstants.mode == GameConstants.GameMode.MAP_MATCH || GameConstants.mode == GameConstants.GameMode.DAILY_CHALLENGE) {
+		if (GameConstants.mode == GameConstants.GameMode.MAP_MATCH || GameConstants.mode == GameConstants.GameMode.DAILY_CHALLENGE || GameConstants.mode == GameConstants.GameMode.QUICK_MATCH) {
 			Instantiate (PrefabsContainer.instance.QuickMatchEndMenuManager);
 		} else if (GameConstants.mode == GameConstants.GameMode.TOURNAMENT) {
 			Instantiate (Resources.Load ("SubMenus/KOMatchEndMenuManager"));
@@ -53,6 +53,8 @@ public class PauseMenuListener : MonoBehaviour {
 			Instantiate (Resources.Load ("SubMenus/KOMatchEndMenuManager"));
 		} else if (GameConstants.mode == GameConstants.GameMode.MAP_MATCH || GameConstants.mode == GameConstants.GameMode.CLASHMODE) {
 			Instantiate (PrefabsContainer.instance.QuickMatchEndMenuManager);
+		} else if (GameConstants.mode == GameConstants.GameMode.TUTORIAL) {
+			ControllerScript.LoadMainMenuScene ();
 		}
 		OnDestroy();
 		Destroy (transform.root.gameObject);

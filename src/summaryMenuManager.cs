@@ -96,11 +96,11 @@ public class SummaryMenuManager : MonoBehaviour
         }
         else
         {
-            if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH)
+            if (GameConstants.mode != GameConstants.GameMode.TOURNAMENT)
             {
                 Instantiate(Resources.Load("SubMenus/MatchEndMenu_Quick"));
             }
-            else if (GameModeManager.mode == GameModeManager.GameMode.TOURNAMENT)
+            else if (GameConstants.mode == GameConstants.GameMode.TOURNAMENT)
             {
                 Instantiate(Resources.Load("SubMenus/MatchEndMenu_Tournament"));
             }
