@@ -119,12 +119,15 @@ public static class Scenes
 		level.pickupItems = new GameObject[] { chair, table };
 		level.ladder = Make("Ladder", null, null);
 		level.ladder.SetActive(false);
-		// the entrance starts first: it hides the fighters until the bell
-		Make("EntranceCamera", null, null, typeof(EntranceCamera));
-		WarmUpPlayersMenuManager warmUp = ((GameObject)Object.Instantiate(Prefab("Scenes/WarmUp"))).GetComponent<WarmUpPlayersMenuManager>();
-		warmUp.name = "WarmUp";
-		warmUp.entranceClips = new AudioClip[] { new AudioClip { name = "entrance 1" }, new AudioClip { name = "entrance 2" } };
-		Object.Instantiate(Prefab("Scenes/Entrance")).name = "EntrancePlayers";
+		// the entrance starts first: it hides the fighters until the bell (the tutorial has none)
+		if (GameConstants.mode != GameConstants.GameMode.TUTORIAL)
+		{
+			Make("EntranceCamera", null, null, typeof(EntranceCamera));
+			WarmUpPlayersMenuManager warmUp = ((GameObject)Object.Instantiate(Prefab("Scenes/WarmUp"))).GetComponent<WarmUpPlayersMenuManager>();
+			warmUp.name = "WarmUp";
+			warmUp.entranceClips = new AudioClip[] { new AudioClip { name = "entrance 1" }, new AudioClip { name = "entrance 2" } };
+			Object.Instantiate(Prefab("Scenes/Entrance")).name = "EntrancePlayers";
+		}
 
 		GameObject fighters = Make("Fighters", null, null);
 		level.playerManager = fighters;
@@ -168,6 +171,11 @@ public static class Scenes
 		GameObject hud = (GameObject)Object.Instantiate(Prefab("Scenes/HUD"));
 		hud.name = "HUD";
 		hud.transform.parent = fighters.transform;
+		if (GameConstants.mode == GameConstants.GameMode.TUTORIAL)
+		{
+			// the tutorial's HUD guides the player: the HUD's taps report to it
+			hud.AddComponent<TutorialMenuManager>();
+		}
 		Make("MovementFocus", "MovementFocus", null, typeof(MovementCameraFocus));
 		hud.GetComponent<HUDMenu>().joystick = Make("Joystick", "Joystick", null);
 	}

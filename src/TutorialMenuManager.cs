@@ -180,7 +180,7 @@ public class TutorialMenuManager : MonoBehaviour
         animateLabel();
         SetAllButton_Inactive();
         attacks[2] = true;
-        Invoke("StartForCombo", delayBetweenNextAction);
+        Invoke("StartForDoublePunch", delayBetweenNextAction);
     }
 
     void StartForDoublePunch()

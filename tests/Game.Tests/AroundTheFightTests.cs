@@ -51,4 +51,23 @@ public class AroundTheFightTests : Game
 		Tap("click MatchEndMenu_Quick QuitMatchButtonClicked", "wait 1");
 		Assert.Equal(500 + GameConstants.CoinsEarnQuickMatchWin, GameConstants.getCoins());
 	}
+
+	[Fact]
+	public void TheTutorialTeachesEachStrikeInTurnDoublePunchIncluded()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu settingsButtonClicked", "wait 1", "click SettingsMenu showTutorialButton", "wait 1", "click AlertDialog okButtonClicked", "wait 6");
+		Assert.Equal(GameConstants.GameMode.TUTORIAL, GameConstants.mode);
+
+		foreach (string button in new[] { "Button_Jab_Cross", "Button_Jab_Cross", "ButtonHook_Left_Right", "ButtonHook_Left_Right", "ButtonUpperCut_Left_Right", "ButtonUpperCut_Left_Right" })
+		{
+			EnemyAt(1.5f);
+			Tap("click HUD " + button, "wait 4");
+		}
+
+		Assert.Equal("Tap, To Perform Double Punch!", TutorialMenuManager.instance.instructionLabel.text);
+		EnemyAt(1.5f);
+		Tap("click HUD Button_DoublePunch", "wait 4");
+		Assert.Equal("Tap, To Perform Combo!", TutorialMenuManager.instance.instructionLabel.text);
+	}
 }
