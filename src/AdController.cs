@@ -20,6 +20,8 @@ public class AdController : MonoBehaviour
     private void Awake()
     {
         DontDestroyOnLoad(this);
+        gaveRewardMethod += GameConstants.PayRewardedVideo;
+        noRewardedVideoMethod += () => Instantiate(Resources.Load("SubMenus/NoAdsAvailable"));
         GameObject notification = Instantiate(Resources.Load("PushNotification")) as GameObject;
         notification.transform.parent = this.transform;
     }

@@ -528,6 +528,20 @@ public class GameConstants {
 
 	public static string INAPPKEY_REMOVEADS = IAPGameConstants.noAdsKey;
 	public static AdRewardStates rewardCurrentState;
+	public static int rewardedVideoCoins = 100;
+
+	// a rewarded video watched to its end pays what the screen that asked for it offers
+	public static void PayRewardedVideo () {
+		if (rewardCurrentState == AdRewardStates.MapLevel) {
+			WatchVideo.instance.OnVideoComplete ();
+			return;
+		}
+		updateCoins (getCoins () + rewardedVideoCoins);
+		GameObject header = GameObject.FindGameObjectWithTag ("Header");
+		if (header != null) {
+			header.GetComponent<HeaderMenuListener> ().updateCoins ();
+		}
+	}
 
 	public static bool shouldDisplayAds () {
 		return AdConstants.shouldDisplayAds ();

@@ -33,14 +33,14 @@ public class IAPGameConstants : MonoBehaviour {
 		Purchaser.Instance.BuyProductID (IAPGameConstants.consumableIAPKeys [0], null);
 	}
 
-	public static void IAP_NoAds()
+	public static void IAP_NoAds(System.Action OnSuccess = null)
 	{
-		Purchaser.Instance.BuyProductID(noAdsKey, null);
+		Purchaser.Instance.BuyProductID(noAdsKey, OnSuccess);
 	}
 
-	public static void IAP_UnlockCharacters()
+	public static void IAP_UnlockCharacters(System.Action OnSuccess = null)
 	{
-		Purchaser.Instance.BuyProductID(unlockAllCharacters, null);
+		Purchaser.Instance.BuyProductID(unlockAllCharacters, OnSuccess);
 	}
 
 

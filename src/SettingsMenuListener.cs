@@ -186,7 +186,7 @@ public class SettingsMenuListener : MonoBehaviour
 
     public void removeAdvertisements()
     {
-        IAPGameConstants.IAP_NoAds();
+        IAPGameConstants.IAP_NoAds(() => InappPurchaseSuccessfull(GameConstants.INAPPKEY_REMOVEADS));
     }
     public void restorePurchases()
     {

@@ -406,7 +406,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 	public void IAP_Btn_UnlockAllCharacters()
 	{
 		Debug.Log ("////////////////// 0");
-		IAPGameConstants.IAP_UnlockCharacters ();
+		IAPGameConstants.IAP_UnlockCharacters (IAP_UnlockPlayers_Successful);
 	}
 	public void IAP_UnlockPlayers_Successful()
 	{

@@ -202,6 +202,12 @@ namespace UnityEngine
 			{
 				CallMessage(mb, "OnEnable");
 			}
+			// the application is running (not paused) when a script wakes, as Unity tells it at start
+			MethodInfo pause = FindMethod(mb.GetType(), "OnApplicationPause", 1);
+			if (pause != null && !mb.destroyed)
+			{
+				Call(mb, pause, new object[] { false });
+			}
 		}
 
 		/// <summary>Runs OnEnable and OnDisable on the objects whose activeInHierarchy changed.</summary>

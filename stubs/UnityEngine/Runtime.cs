@@ -173,7 +173,8 @@ namespace UnityEngine
 		public static string productName { get; set; } = "Wrestling";
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-		public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
+		/// <summary>No network here; a test may say otherwise to reach what the game offers online.</summary>
+		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
 		public static bool isPlaying { get { return true; } }
 		public static string loadedLevelName { get { return Engine.SceneName(Engine.ActiveScene); } }
 		public static int loadedLevel { get { return Engine.ActiveScene; } }
