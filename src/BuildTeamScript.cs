@@ -105,7 +105,7 @@ public class BuildTeamScript : MonoBehaviour {
         TeamManager.SetActive(true);
         bg.SetActive(true);
         buildProgressBar.gameObject.SetActive(false);
-        
+        CancelInvoke("changePlayer");
     }
 
     public void hidemanager() {
@@ -134,8 +134,7 @@ public class BuildTeamScript : MonoBehaviour {
     {
         player.spriteName = "w_"+i;
         i++;
-        // Re-schedules itself every 2 s with no stop, so the sprite keeps changing until this
-        // object is destroyed.
+        // Re-schedules itself every 2 s until the team is built.
         Invoke("changePlayer", 2f);
     }
 

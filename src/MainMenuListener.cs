@@ -184,6 +184,17 @@ public class MainMenuListener : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Career button clicked. instantiates the career menu of the knockout tournament and the world cup
+	/// </summary>
+	public void careerButtonClicked()
+	{
+		BackgroundMusicController.instance.playButtonClickSound();
+		MenuManager.state = MenuManager.MenuState.CAREER_MENU;
+		Instantiate(Resources.Load("Menus/CareerMenu"));
+		Destroy(transform.root.gameObject);
+	}
+
+	/// <summary>
 	/// Mores the games button clicked.
 	/// Shows ad.
 	/// </summary>

@@ -91,7 +91,7 @@ public class SettingsMenuListener : MonoBehaviour
     }
     void Update()
     {
-        if (volumeSlider.value < 0.45f)
+        if (volumeSlider.value != ControllerScript.getVolume())
         {
             ControllerScript.setVolume(volumeSlider.value);
             GameObject.FindGameObjectWithTag("BGMController").GetComponent<AudioSource>().volume = volumeSlider.value;

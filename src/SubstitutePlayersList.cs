@@ -125,7 +125,7 @@ public class SubstitutePlayersList : MonoBehaviour {
 				ManageStepLocks (step2Locks, false);
 			}
 		} else {
-			GameConstants.neededCoins = playerPrice;
+			GameConstants.neededCoins = playerPrice - GameConstants.getCoins();
 			Instantiate (PrefabsContainer.instance.InsufficientAmountDialogue);
 		}
 	}

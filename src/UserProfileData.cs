@@ -50,7 +50,7 @@ public class UserProfileData : MonoBehaviour {
 	public void downArrowClicked()
 	{
 		indexOfTeam1 = indexOfTeam1 + 1;
-		if (indexOfTeam1 >= arrayOfTeamLogo.Length) {
+		if (indexOfTeam1 > arrayOfTeamLogo.Length) {
 			indexOfTeam1 = 1;
 		}
 		team1Logo.spriteName = ControllerScript.getTeamNameInt(indexOfTeam1);
@@ -62,7 +62,7 @@ public class UserProfileData : MonoBehaviour {
 	{
 		indexOfTeam1 = indexOfTeam1 - 1;
 		if (indexOfTeam1 < 1) {
-			indexOfTeam1 = arrayOfTeamLogo.Length-1;
+			indexOfTeam1 = arrayOfTeamLogo.Length;
 		}
 		team1Logo.spriteName = ControllerScript.getTeamNameInt(indexOfTeam1);
 		ControllerScript.team1 = indexOfTeam1;

@@ -275,7 +275,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 	{
 		
 		int nm=int.Parse(pl.name);
-		realSelectedPlayer = nm;
+		realSelectedPlayer = playerIndex = nm;
 		SelectThisPlayer ();
 	}
 
@@ -295,7 +295,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 			}
 				else
 				{
-					GameConstants.neededCoins = GameConstants.PlayerPrice[GameConstants.GetSelectedPlayer()-1];
+					GameConstants.neededCoins = GameConstants.PlayerPrice[GameConstants.GetSelectedPlayer()-1] - value;
 					Instantiate(PrefabsContainer.instance.InsufficientAmountDialogue);
 				}
 		
@@ -317,7 +317,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		}
 		else
 		{
-			GameConstants.neededCoins = GameConstants.PlayerPrice[GameConstants.GetSecondaryPlayer()-1];
+			GameConstants.neededCoins = GameConstants.PlayerPrice[GameConstants.GetSecondaryPlayer()-1] - value;
 			Instantiate(PrefabsContainer.instance.InsufficientAmountDialogue);
 		}
 		

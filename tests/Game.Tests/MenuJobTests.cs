@@ -1,0 +1,74 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuJobTests : Game
+{
+	[Fact]
+	public void TheProfileRefusesAnEmptyNameAndSavesNameAgeAndAnyCountryEvenTheLast()
+	{
+		StartAsReturningPlayer();
+		Tap("click Header updateProfileButtonClicked", "wait 1");
+		UserProfileData profile = Shown("PlayerProfileMenu").GetComponent<UserProfileData>();
+
+		profile.nameLabel.text = string.Empty;
+		profile.option2.value = true;
+		Tap("click PlayerProfileMenu okBtnClicked");
+		Assert.Equal("Ann", GameConstants.getPlayerName());
+
+		profile.nameLabel.text = "Bo";
+		Tap("click PlayerProfileMenu upArrowClicked", "click PlayerProfileMenu okBtnClicked", "wait 1");
+		PlayerPrefs.Reload();
+		Assert.Equal("Bo", GameConstants.getPlayerName());
+		Assert.Equal(2, GameConstants.getPlayerAge());
+		GameConstants.loadMySelectedTeam();
+		Assert.Equal(30, GameConstants.mySelectedTeam);
+		Assert.Equal("Nicaragua", ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam));
+	}
+
+	[Fact]
+	public void TappingAWrestlerSelectsThatOneAndTooFewCoinsShowTheShortfall()
+	{
+		StartAsReturningPlayer();
+		Tap("click Header updateProfileButtonClicked", "wait 1", "click PlayerProfileMenu backButtonClicked", "wait 2");
+
+		Tap("click PlayerCustomizationMenu SelectMyPlayer 5");
+		Assert.Equal(6, GameConstants.GetSelectedPlayer());
+
+		GameConstants.updateCoins(100);
+		Tap("click PlayerCustomizationMenu BuyButtonClicked", "wait 0.5");
+		Assert.False(GameConstants.IsPlayerUnlocked(6));
+		Assert.Equal(GameConstants.PlayerPrice[5] - 100, GameConstants.neededCoins);
+		Assert.NotNull(Shown("InsufficientAmoutDialog"));
+
+		GameConstants.updateCoins(1000);
+		Tap("click PlayerCustomizationMenu BuyButtonClicked");
+		Assert.True(GameConstants.IsPlayerUnlocked(6));
+		Assert.Equal(1000 - GameConstants.PlayerPrice[5], GameConstants.getCoins());
+	}
+
+	[Fact]
+	public void TheCareerButtonOpensTheCareerMenuAndItsBackButtonReturns()
+	{
+		StartAsReturningPlayer();
+
+		Tap("click MainMenu careerButtonClicked", "wait 1");
+		Assert.NotNull(Shown("CareerMenu"));
+		Assert.Null(Shown("MainMenu"));
+
+		Tap("click CareerMenu BackButtonClicked", "wait 1");
+		Assert.NotNull(Shown("MainMenu"));
+	}
+
+	[Fact]
+	public void TheVolumeSliderSetsTheMusicVolumeAcrossItsRange()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu settingsButtonClicked", "wait 1");
+
+		Shown("SettingsMenu").GetComponent<SettingsMenuListener>().volumeSlider.value = 0.8f;
+		Tap("wait 0.1");
+
+		Assert.Equal(0.8f, GameObject.FindGameObjectWithTag("BGMController").GetComponent<AudioSource>().volume);
+		Assert.Equal(0.8f, ControllerScript.getVolume());
+	}
+}
