@@ -71,4 +71,34 @@ public class MenuJobTests : Game
 		Assert.Equal(0.8f, GameObject.FindGameObjectWithTag("BGMController").GetComponent<AudioSource>().volume);
 		Assert.Equal(0.8f, ControllerScript.getVolume());
 	}
+
+	[Fact]
+	public void TheGymSellsTenPointsAtATimeUpToNinetyAndShowsTheShortfall()
+	{
+		StartAsReturningPlayer();
+		MenuManager.state = MenuManager.MenuState.PLAYER_GYM_MENU;
+		ControllerScript.LoadMainMenuScene();
+		Tap("wait 1");
+
+		Tap("click PlayerGymMenu increaseStaminaButton");
+		Assert.Equal(40f, GameConstants.PLAYER_STAMINA_VALUE);
+		Assert.Equal(500 - itemsPriceMenu.playerGymUpgradeLevel[4], GameConstants.getCoins());
+
+		GameConstants.updateCoins(10);
+		Tap("click PlayerGymMenu increaseStrengthButton", "wait 0.5");
+		Assert.Equal(30f, GameConstants.PLAYER_STRENGTH_VALUE);
+		Assert.Equal(itemsPriceMenu.playerGymUpgradeLevel[4] - 10, GameConstants.neededCoins);
+		Assert.NotNull(Shown("InsufficientAmoutDialog"));
+
+		GameConstants.updateCoins(5000);
+		for (int i = 0; i < 7; i++)
+		{
+			Tap("click PlayerGymMenu increaseDefenceButton");
+		}
+		Assert.Equal(90f, GameConstants.PLAYER_DEFENCE_VALUE);
+		Assert.Null(Shown("defenceWidget"));
+		GameConstants.PLAYER_DEFENCE_VALUE = 0;
+		GameConstants.LoadAllGymValues();
+		Assert.Equal(90f, GameConstants.PLAYER_DEFENCE_VALUE);
+	}
 }
