@@ -65,6 +65,7 @@ public class CareerMenuListener : MonoBehaviour {
 		}
 		else
 		{
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked-=KOUnlockMethodCalled;
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked+=KOUnlockMethodCalled;
 
 			MatchFeeDialogListener.descriptionText = string.Empty +GameConstants.suddenDeathTournamentEntryFees ;
@@ -123,6 +124,7 @@ public class CareerMenuListener : MonoBehaviour {
 		}
 		else
 		{
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked-=wcUnlockMethodCalled;
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked+=wcUnlockMethodCalled;
 			
 			MatchFeeDialogListener.descriptionText = string.Empty +GameConstants.wcTournamentEntryFees ;

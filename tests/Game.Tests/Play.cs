@@ -133,6 +133,16 @@ public abstract class Game : Play
 			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
 	}
 
+	/// <summary>From the versus screen to a knock-out won at once, up to the result menu.</summary>
+	protected static void WinTheFightFromTheVersusScreen()
+	{
+		Tap("click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+		QuietEnemy();
+		GameConstants.enemyLife = 1f;
+		EnemyAt(1.5f);
+		Tap("click HUD Button_Jab_Cross", "wait 5");
+	}
+
 	/// <summary>An enemy that neither strikes nor guards.</summary>
 	protected static void QuietEnemy()
 	{

@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+public class ModeTests : Game
+{
+	[Fact]
+	public void TheKnockoutFeeIsPaidOnceThenAWonFightPaysItsCoinsAndLeadsToTheNext()
+	{
+		StartAsReturningPlayer();
+		GameConstants.updateCoins(100);
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu KnockOutButtonClicked", "click CareerMenu KnockOutButtonClicked", "wait 0.5", "click EntryFeeDialog okButtonClicked", "wait 0.5");
+		Assert.Equal(0, GameConstants.isKO_Unlocked());
+		Assert.Equal(GameConstants.suddenDeathTournamentEntryFees - 100, GameConstants.neededCoins);
+
+		GameConstants.updateCoins(1000);
+		Tap("click InsufficientAmoutDialog closeButtonClicked", "click CareerMenu KnockOutButtonClicked", "click CareerMenu KnockOutButtonClicked", "wait 0.5", "click EntryFeeDialog okButtonClicked", "wait 1");
+		Assert.Equal(1000 - GameConstants.suddenDeathTournamentEntryFees, GameConstants.getCoins());
+		Assert.Equal(1, GameConstants.isKO_Unlocked());
+		Assert.NotNull(Shown("SuddenDeathTournament"));
+
+		Tap("click SuddenDeathTournament nextButtonClicked", "wait 1");
+		WinTheFightFromTheVersusScreen();
+		int before = GameConstants.getCoins();
+		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1");
+		Assert.Equal(before + GameConstants.coinsToWinSuddenDeathMatch, GameConstants.getCoins());
+
+		Tap("click KOMatchEndMenuManager nextMatchButtonClicked", "wait 2");
+		Assert.Equal(2, GameConstants.suddenDeathMatchNumber);
+		Assert.NotNull(Shown("SuddenDeathTournament"));
+		PlayerPrefs.Reload();
+		GameConstants.LoadSuddenDeathTournament();
+		Assert.Equal(2, GameConstants.suddenDeathMatchNumber);
+	}
+}
