@@ -188,11 +188,12 @@ public static class Scenes
 		Add<MapMenuListner>("MapMenu");
 	}
 
-	/// <summary>The knockout tournament's victory screen; the header's home button leads back.</summary>
+	/// <summary>The knockout tournament's victory screen: the prize dialog, and the header.</summary>
 	static void Victory()
 	{
 		Prefabs();
 		Add<Camera>("Main Camera", "MainCamera");
 		Header();
+		Object.Instantiate(Prefab("Scenes/KnockoutVictory")).name = "KnockoutVictory";
 	}
 }

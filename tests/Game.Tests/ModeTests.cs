@@ -31,4 +31,24 @@ public class ModeTests : Game
 		GameConstants.LoadSuddenDeathTournament();
 		Assert.Equal(2, GameConstants.suddenDeathMatchNumber);
 	}
+
+	[Fact]
+	public void TheEighthKnockoutWinLeadsToTheVictoryAndItsPrize()
+	{
+		StartAsReturningPlayer();
+		GameConstants.koUnlock(1);
+		GameConstants.suddenDeathMatchNumber = 8;
+		GameConstants.saveSuddenDeathTournament();
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu KnockOutButtonClicked", "wait 1", "click SuddenDeathTournament nextButtonClicked", "wait 1");
+		WinTheFightFromTheVersusScreen();
+		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1");
+		int before = GameConstants.getCoins();
+
+		Tap("click KOMatchEndMenuManager nextMatchButtonClicked", "wait 2");
+
+		Assert.Equal("Victory Scene", Application.loadedLevelName);
+		Assert.Equal(before + GameConstants.coinsToWinSuddenDeathTournament, GameConstants.getCoins());
+		Tap("click KnockoutVictory okButtonClicked", "click Header homeButtonClicked", "wait 2");
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+	}
 }
