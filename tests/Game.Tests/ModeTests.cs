@@ -51,4 +51,29 @@ public class ModeTests : Game
 		Tap("click KnockoutVictory okButtonClicked", "click Header homeButtonClicked", "wait 2");
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void AWorldCupGroupWinCountsItsPointsAndPaysAndTheGroupStageGoesOn()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu ChampionShipButtonClicked", "wait 0.5", "click EntryFeeDialog okButtonClicked", "wait 1");
+		Assert.Equal(500 - GameConstants.wcTournamentEntryFees, GameConstants.getCoins());
+		Assert.NotNull(Shown("wcGroupStage"));
+
+		Tap("click wcGroupStage nextButtonClicked", "wait 1");
+		string opponent = GameConstants.tournamentOppenentTeam;
+		WinTheFightFromTheVersusScreen();
+		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1");
+		Assert.Equal(500 - GameConstants.wcTournamentEntryFees + GameConstants.totalCoinEarnWCMatchWin, GameConstants.getCoins());
+
+		Tap("click WCMatchEndMenuManager nextMatchButtonClicked", "wait 2");
+		Assert.NotNull(Shown("wcGroupStage"));
+		GameConstants.wcPlayingTeams.Clear();
+		GameConstants.wcLoadtournamentStaticVariablesValue();
+		Assert.Equal(1, GameConstants.wcMatchNumber);
+		tournamentTeam own = (tournamentTeam)GameConstants.wcPlayingTeams[0];
+		Assert.Equal(3, own.pointss);
+		Assert.Equal(1, own.win);
+		Assert.Contains(GameConstants.wcPlayingTeams.ToArray(), t => ((tournamentTeam)t).name == opponent && ((tournamentTeam)t).lose == 1);
+	}
 }

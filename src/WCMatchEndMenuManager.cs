@@ -1,0 +1,84 @@
+/*
+ * The World Cup's post-match screen. It counts the match that was just played: in the group stage
+ * the winner of the pair gets the win and three points and the loser the loss, and the match count
+ * goes up; in the knockouts a win advances to the final or takes the cup (the winning team is kept
+ * for the knockout menu), a loss hands the winning team to the opponent. A won match pays its coins,
+ * the cup its prize. Then the World Cup menu opens again.
+ */
+using UnityEngine;
+
+public class WCMatchEndMenuManager : MonoBehaviour 
+{
+	public UILabel coinLabel;
+	public UILabel bonusLabel;
+	public GameObject nextMatchButton;
+
+	void Start () 
+	{
+		GameObject ui = GameObject.FindGameObjectWithTag("UI");
+		if (ui != null)
+		{
+			AdConstants.currentState =  AdConstants.States.OnGameOver;
+			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+		}
+		GameConstants.recordAMatchComplete();
+		GameConstants.wcLoadtournamentStaticVariablesValue();
+		bool won = GameConstants.winner == GameConstants.Player.PLAYER_ONE;
+		string ownTeam = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
+		int coinsToAdd = 0;
+		if(GameConstants.wcMatchNumber < 3)
+		{
+			foreach(tournamentTeam team in GameConstants.wcPlayingTeams)
+			{
+				bool winner = team.name == (won ? ownTeam : GameConstants.tournamentOppenentTeam);
+				bool loser = team.name == (won ? GameConstants.tournamentOppenentTeam : ownTeam);
+				if(winner)
+				{
+					team.win++;
+					team.pointss += 3;
+				}
+				else if(loser)
+				{
+					team.lose++;
+				}
+			}
+			GameConstants.wcMatchNumber++;
+		}
+		else
+		{
+			ControllerScript.winningTeam = won ? ownTeam : GameConstants.tournamentOppenentTeam;
+			GameConstants.wcSaveWinningTeam();
+			if(won)
+			{
+				GameConstants.wcknockoutMatch++;
+				if(GameConstants.wcknockoutMatch == 2)
+				{
+					coinsToAdd += GameConstants.coinsToWinCup;
+				}
+			}
+		}
+		if(won)
+		{
+			GameConstants.recordAMatchWon();
+			coinsToAdd += GameConstants.totalCoinEarnWCMatchWin;
+			GameConstants.updateCoins(GameConstants.getCoins() + coinsToAdd);
+			bonusLabel.text = "reward";
+		}
+		else
+		{
+			bonusLabel.text = "match loss";
+		}
+		coinLabel.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = coinsToAdd;
+		coinLabel.text = coinsToAdd.ToString();
+		GameConstants.wcSavetournamentStaticVariablesValue();
+		ControllerScript.displayRateUsDialog ();
+	}
+
+	public void nextMatchButtonClicked()
+	{
+		Time.timeScale = 1;
+		MenuManager.state = MenuManager.MenuState.WORLDCUP_MENU;
+		ControllerScript.LoadMainMenuScene();
+		Destroy(transform.root.gameObject);
+	}
+}
