@@ -60,7 +60,7 @@ public class ClashModeMenuListener : MonoBehaviour
         }
         if (ClashConstants.matchNumber >= 2)
         {
-            finalContender();
+            super4();
         }
         if (ClashConstants.matchNumber >= 3)
         {
@@ -79,7 +79,7 @@ public class ClashModeMenuListener : MonoBehaviour
         // Change the team by the team you have won
         ControllerScript.team1 = GameConstants.mySelectedTeam;
         ClashConstants.clashLoadtournamentStaticVariablesValue();
-        if (ClashConstants.matchNumber >= 3)
+        if (ClashConstants.matchNumber >= ClashConstants.totalMatches)
         {
             if (ClashConstants.lastMatchWinbyMe)
             {

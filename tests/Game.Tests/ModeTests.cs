@@ -76,4 +76,29 @@ public class ModeTests : Game
 		Assert.Equal(1, own.win);
 		Assert.Contains(GameConstants.wcPlayingTeams.ToArray(), t => ((tournamentTeam)t).name == opponent && ((tournamentTeam)t).lose == 1);
 	}
+
+	[Fact]
+	public void TheClashBracketAdvancesWithEachWinAndNamesTheWinnerAfterTheFourthFight()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1");
+		WinTheFightFromTheVersusScreen();
+		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
+		Assert.Equal(1, ClashConstants.totalMatchesPlayed());
+
+		ClashConstants.winClashMatch();
+		Tap("click PlayerLineUpMenu backButtonClicked", "wait 1", "click MainMenu clashModeButtonClicked", "wait 1");
+		ClashModeMenuListener clash = Shown("ClashModeMenu").GetComponent<ClashModeMenuListener>();
+		Assert.Equal("w_" + GameConstants.GetSelectedPlayer(0), clash.semiFinalist[0].transform.GetChild(0).GetComponent<UISprite>().spriteName);
+		Assert.Equal("", clash.WinnerLabel.text);
+
+		ClashConstants.winClashMatch();
+		ClashConstants.winClashMatch();
+		MenuManager.state = MenuManager.MenuState.CLASH_MENU;
+		ControllerScript.LoadMainMenuScene();
+		Tap("wait 2");
+		Assert.Equal("YOU", Shown("ClashModeMenu").GetComponent<ClashModeMenuListener>().WinnerLabel.text);
+		Tap("click ClashModeMenu backBtn", "wait 1");
+		Assert.Equal(0, ClashConstants.totalMatchesPlayed());
+	}
 }
