@@ -106,7 +106,7 @@ public class playerMovement : MonoBehaviour
         testCanMove = canMove;
 
         // Walking is allowed only while the player rests and the AI is not attacking.
-        if (playerCombat.currentState == playerCombat.myPlayerState.rest && AiScript.currentState != AiScript.EnemyState.attack)
+        if (playerCombat.currentState == playerCombat.myPlayerState.idle && AiScript.currentState != AiScript.EnemyState.attack)
         {
             canMove = true;
         }

@@ -1,0 +1,21 @@
+using UnityEngine;
+using Xunit;
+
+public class MoveTests : Game
+{
+	[Fact]
+	public void TheJoystickWalksThePlayerAndStrikesThenReachTheEnemy()
+	{
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		EnemyAt(4f);
+		Transform player = LevelManager.instance.player.transform;
+		float start = player.position.x;
+
+		Tap("axis Horizontal 1", "wait 1.5", "axis Horizontal 0", "wait 0.5");
+
+		Assert.InRange(player.position.x - start, 1.5f, 2.2f);
+		Tap("click HUD Button_Jab_Cross", "wait 1");
+		Assert.True(GameConstants.enemyLife < 100f);
+	}
+}
