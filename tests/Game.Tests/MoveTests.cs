@@ -18,4 +18,25 @@ public class MoveTests : Game
 		Tap("click HUD Button_Jab_Cross", "wait 1");
 		Assert.True(GameConstants.enemyLife < 100f);
 	}
+
+	[Fact]
+	public void LandedStrikesFillTheComboMeterAndTheFullMeterFiresTheFinisher()
+	{
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		for (int i = 0; i < 10; i++)
+		{
+			EnemyAt(1.5f);
+			Tap("click HUD Button_Jab_Cross", "wait 1");
+		}
+		Assert.Equal(1f, HUDMenu.Share.playerComboCircle.fillAmount);
+		Assert.True(ActionSwipeListener.instance.comboButton.activeSelf);
+		float before = GameConstants.enemyLife;
+
+		EnemyAt(1.5f);
+		Tap("click HUD AttackCombo", "wait 2");
+
+		Assert.Equal(0f, GameConstants.playerComboStamina);
+		Assert.True(before - GameConstants.enemyLife > 10f);
+	}
 }
