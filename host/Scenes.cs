@@ -37,7 +37,7 @@ public static class Scenes
 		}
 		if (parent != null)
 		{
-			go.transform.parent = parent.transform;
+			go.transform.SetParent(parent.transform, false);
 		}
 		foreach (System.Type script in scripts)
 		{

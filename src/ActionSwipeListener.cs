@@ -429,6 +429,7 @@ public class ActionSwipeListener : MonoBehaviour
             playerCombat.currentState = playerCombat.myPlayerState.idle;
         }
         yield return new WaitForSeconds(2f);
+        isSubstitutionTriggered = false;
         ActionButtons.SetActive(true);
 
         GameObject.FindGameObjectWithTag("wall").gameObject.layer = LayerMask.NameToLayer("Default");

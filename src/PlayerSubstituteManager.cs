@@ -10,7 +10,11 @@ public class PlayerSubstituteManager : MonoBehaviour {
 	public float handOverDistance = 1f;
 
 	void Update () {
-		if (!GameConstants.substitueInProgress || isSubstitutionTriggered) {
+		if (!GameConstants.substitueInProgress) {
+			isSubstitutionTriggered = false;
+			return;
+		}
+		if (isSubstitutionTriggered) {
 			return;
 		}
 		GameObject partner = LevelManager.instance.Player_Substitutes [GameConstants.SelectedSubstitute - 1];

@@ -39,4 +39,22 @@ public class MoveTests : Game
 		Assert.Equal(0f, GameConstants.playerComboStamina);
 		Assert.True(before - GameConstants.enemyLife > 10f);
 	}
+
+	[Fact]
+	public void ATagInBringsThePartnerInWithHisOwnLifeAndEndsTheHandOver()
+	{
+		GameConstants.LevelPlayers[0] = 2;
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		GameConstants.playerLife = GameConstants.Players_Life[0] = 40f;
+
+		Tap("click HUD Substitute 2", "wait 14");
+
+		Assert.Equal(2, GameConstants.CurrentActivePlayer);
+		Assert.Equal(100f, GameConstants.playerLife);
+		Assert.Equal(40f, GameConstants.Players_Life[0]);
+		Assert.True(LevelManager.instance.Players[1].activeSelf);
+		Assert.False(LevelManager.instance.Players[0].activeSelf);
+		Assert.False(ActionSwipeListener.instance.isSubstitutionTriggered);
+	}
 }
