@@ -117,6 +117,7 @@ public static class Scenes
 		GameObject table = Make("Table", null, pickUp, typeof(PickItemManager), typeof(Rigidbody), typeof(BoxCollider));
 		table.transform.position = new Vector3(-3f, 0f, 3f);
 		level.pickupItems = new GameObject[] { chair, table };
+		chair.layer = table.layer = 9;
 		level.ladder = Make("Ladder", null, null);
 		level.ladder.SetActive(false);
 		// the entrance starts first: it hides the fighters until the bell (the tutorial has none)

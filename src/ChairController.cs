@@ -1,6 +1,7 @@
 /*
- * The player's weapon (chair or table): picked up from the pickup item at hand, swung, thrown as
- * the swing leaves the hand, dropped before a combo, and let go when the enemy grabs it.
+ * The player's weapon (chair or table): a pickup item within reach offers itself to the attack
+ * buttons; it is picked up, swung, thrown at the enemy as the swing leaves the hand, dropped before a
+ * combo, and let go when the enemy grabs it.
  */
 using UnityEngine;
 
@@ -28,8 +29,8 @@ public class ChairController : MonoBehaviour {
 		}
 	}
 
-	// picks up the nearest weapon that may be picked up (layer 9) and is within reach
-	public void AttackChairButtonCalled () {
+	// the nearest weapon that may be picked up (layer 9) within reach, or null
+	GameObject NearestWeapon () {
 		GameObject nearest = null;
 		foreach (GameObject item in LevelManager.instance.pickupItems) {
 			float distance = Vector3.Distance (item.transform.position, transform.position);
@@ -37,6 +38,18 @@ public class ChairController : MonoBehaviour {
 				nearest = item;
 			}
 		}
+		return nearest;
+	}
+
+	// a weapon at hand turns the attack buttons into a weapon attack
+	void Update () {
+		if (pickupChair == null) {
+			GameConstants.canAttackWithWeapon = NearestWeapon () != null;
+		}
+	}
+
+	public void AttackChairButtonCalled () {
+		GameObject nearest = NearestWeapon ();
 		if (nearest == null) {
 			return;
 		}

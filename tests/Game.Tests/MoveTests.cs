@@ -57,4 +57,22 @@ public class MoveTests : Game
 		Assert.False(LevelManager.instance.Players[0].activeSelf);
 		Assert.False(ActionSwipeListener.instance.isSubstitutionTriggered);
 	}
+
+	[Fact]
+	public void AChairAtHandIsPickedUpAndSwungAtTheEnemy()
+	{
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		LevelManager.instance.player.transform.position = new Vector3(2f, 0f, 2f);
+		EnemyAt(1.5f);
+		GameObject chair = LevelManager.instance.pickupItems[0];
+		Tap("wait 0.1");
+		Assert.True(GameConstants.canAttackWithWeapon);
+
+		Tap("click HUD Button_Jab_Cross", "wait 2");
+
+		Assert.True(GameConstants.enemyLife <= 100f - 10f);
+		Assert.Null(chair.transform.parent);
+		Assert.False(GameConstants.weaponEnabled);
+	}
 }
