@@ -1,6 +1,7 @@
 /*
  * The enemy's brain and life. Once the fight has started it faces the player unless walking
- * elsewhere, and once its hits are enabled it strikes at
+ * elsewhere; low on life it tags in a fresher partner (walks to him, hands over, and the partner
+ * walks back in with his own life); and once its hits are enabled it strikes at
  * its own pace (faster with more quickness) whenever the player is within reach; a strike lands
  * unless the player guards, and its damage comes from the enemy's strength against the player's
  * defence. LoseLife takes the player's damage from GameConstants.enemyLife.
@@ -31,6 +32,9 @@ public class AiScript : MonoBehaviour {
 	public float guardChance = 0.2f;
 	public bool guarding;
 	public float reachMargin = 1f;
+	// below this life the enemy tags in its partner, once a partner is fresher
+	public float tagInLife = 30f;
+	public float handOverDistance = 1.2f;
 
 	bool started;
 
@@ -50,7 +54,7 @@ public class AiScript : MonoBehaviour {
 	}
 
 	void Update () {
-		if (started && canAutoRotate && player != null) {
+		if (started && canAutoRotate && player != null && !GameConstants.enemyInSubstitute) {
 			Vector3 target = player.transform.position;
 			transform.LookAt (new Vector3 (target.x, transform.position.y, target.z));
 		}
@@ -58,6 +62,14 @@ public class AiScript : MonoBehaviour {
 			return;
 		}
 		guarding = Random.Range (0f, 1f) < guardChance;
+		if (GameConstants.enemyInSubstitute) {
+			HandOver ();
+			return;
+		}
+		if (GameConstants.TotalPlayers > 1 && GameConstants.enemyLife < tagInLife && currentState == EnemyState.idle && PartnerLife () > GameConstants.enemyLife) {
+			TagIn ();
+			return;
+		}
 		if (!canAttack) {
 			return;
 		}
@@ -86,6 +98,37 @@ public class AiScript : MonoBehaviour {
 			playerAnimation.totalPunchDefended++;
 			playerAnimation.Share.Block ("jab");
 		}
+	}
+
+	float PartnerLife () {
+		return GameConstants.enemyTotalSubstitute % 2 == 0 ? GameConstants.subEnemyLife : GameConstants.priEnemyLife;
+	}
+
+	// the enemy walks to its partner at the ring side
+	void TagIn () {
+		GameConstants.Enemy_SelectedSubstitute = GameConstants.Enemy_CurrentActive == 1 ? 2 : 1;
+		GameConstants.enemyInSubstitute = true;
+		AiMovement._instance.canMove = true;
+	}
+
+	// at the partner: the partner comes into the ring with his own life, and walks back in
+	void HandOver () {
+		GameObject partner = LevelManager.instance.Enemy_Substitutes [GameConstants.Enemy_SelectedSubstitute - 1];
+		if (!AiMovement._instance.canMove || Vector3.Distance (transform.position, partner.transform.position) > handOverDistance) {
+			return;
+		}
+		if (GameConstants.enemyTotalSubstitute % 2 == 0) {
+			GameConstants.priEnemyLife = GameConstants.enemyLife;
+		} else {
+			GameConstants.subEnemyLife = GameConstants.enemyLife;
+		}
+		SubstituteEnemyManager.instance.ownPlayers = LevelManager.instance.Enemies.ToArray ();
+		SubstituteEnemyManager.instance.substitutionHandler ();
+		GameConstants.enemyTotalSubstitute++;
+		SubstituteEnemyManager.instance.SubstitutePlayer ();
+		GameConstants.Enemy_CurrentActive = GameConstants.Enemy_SelectedSubstitute;
+		GetComponent<AiAnimation> ().AssignAvatar ();
+		AiMovement._instance.canMove = false;
 	}
 
 	public void LoseLife (float damage) {

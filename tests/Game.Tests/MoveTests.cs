@@ -75,4 +75,22 @@ public class MoveTests : Game
 		Assert.Null(chair.transform.parent);
 		Assert.False(GameConstants.weaponEnabled);
 	}
+
+	[Fact]
+	public void TheEnemyLowOnLifeTagsInItsFresherPartner()
+	{
+		GameConstants.LevelPlayers[0] = 2;
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		GameConstants.enemyLife = 20f;
+
+		Tap("wait 20");
+
+		Assert.Equal(2, GameConstants.Enemy_CurrentActive);
+		Assert.Equal(100f, GameConstants.enemyLife);
+		Assert.Equal(20f, GameConstants.priEnemyLife);
+		Assert.True(LevelManager.instance.Enemies[1].activeSelf);
+		Assert.False(LevelManager.instance.Enemies[0].activeSelf);
+		Assert.False(GameConstants.enemyInSubstitute);
+	}
 }
