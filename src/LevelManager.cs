@@ -2,8 +2,9 @@
  * The match. It holds the fighters, their team models and substitutes, the ring and its pickup
  * items, and runs the rounds: the clock runs GameConstants.totTime seconds a round for
  * GameConstants.totRounds rounds once the entrance is over (startGame), each round's points and
- * hit statistics are kept for the round-up menu, and a knock-out, a pin, the ladder's briefcase or
- * the end of the last round decides GameConstants.winner and winStatus and opens the result menu.
+ * hit statistics are kept for the round-up menu; a knock-out sends the winner over to pin the downed
+ * fighter, and the pin, the ladder's briefcase or the end of the last round decides
+ * GameConstants.winner and winStatus and opens the result menu.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -51,6 +52,9 @@ public class LevelManager : MonoBehaviour {
 	public float plRoundDamage, aiRoundDamage;
 	public float roundTime;
 	bool roundRunning;
+	int pinWinner = GameConstants.Winner.NONE;
+	float pinTime;
+	public float pinWait = 5f;
 	bool breakShown;
 	bool matchOver;
 
@@ -84,10 +88,16 @@ public class LevelManager : MonoBehaviour {
 			}
 			return;
 		}
-		if (GameConstants.enemyLife <= 0) {
-			EndMatch (GameConstants.Winner.PLAYER, GameConstants.WinStatus.KNOCKOUT);
+		if (pinWinner != GameConstants.Winner.NONE) {
+			// the referee waits for the pin only so long
+			pinTime += Time.deltaTime;
+			if (pinTime > pinWait) {
+				Pin ();
+			}
+		} else if (GameConstants.enemyLife <= 0) {
+			StartPin (GameConstants.Winner.PLAYER);
 		} else if (GameConstants.playerLife <= 0) {
-			EndMatch (GameConstants.Winner.AI, GameConstants.WinStatus.KNOCKOUT);
+			StartPin (GameConstants.Winner.AI);
 		} else {
 			roundTime += Time.deltaTime;
 			if (roundTime >= GameConstants.totTime) {
@@ -139,7 +149,7 @@ public class LevelManager : MonoBehaviour {
 		matchResults = winner == GameConstants.Winner.PLAYER ? "Win" : "Lose";
 	}
 
-	// a knock-out, a pin or the briefcase ends the match at once
+	// a pin or the briefcase ends the match at once
 	public void EndMatch (int winner, GameConstants.WinStatus how) {
 		if (matchOver) {
 			return;
@@ -149,9 +159,6 @@ public class LevelManager : MonoBehaviour {
 		KeepRoundPoints ();
 		Decide (winner, how);
 		cameraState = winner == GameConstants.Winner.PLAYER ? GameCameraState.ENEMY_DEATH : GameCameraState.OWN_DEATH;
-		if (winner == GameConstants.Winner.AI) {
-			currentPlayer.GetComponent<playerAnimation> ().Dead ();
-		}
 		// in game time: the knock-out plays in slow motion
 		Invoke ("ShowMatchEnd", 0.4f);
 	}
@@ -161,9 +168,22 @@ public class LevelManager : MonoBehaviour {
 		Instantiate (matchEndMenu);
 	}
 
-	// a fighter pins the downed opponent: the referee counts him out
+	// a fighter is down: the other walks over to pin him
+	void StartPin (int winner) {
+		pinWinner = winner;
+		if (winner == GameConstants.Winner.PLAYER) {
+			currentPlayer.GetComponent<playerMovement> ().moveForPin = true;
+		} else {
+			currentPlayer.GetComponent<playerAnimation> ().Dead ();
+			AiMovement._instance.moveTowardsPlayer = true;
+		}
+	}
+
+	// the pin: the referee walks in and counts the downed fighter out
 	public void Pin () {
-		EndMatch (GameConstants.enemyLife <= GameConstants.playerLife ? GameConstants.Winner.PLAYER : GameConstants.Winner.AI, GameConstants.WinStatus.KNOCKOUT);
+		shouldPlayPinAnimation = true;
+		shouldMoveRight = true;
+		EndMatch (pinWinner != GameConstants.Winner.NONE ? pinWinner : GameConstants.Winner.PLAYER, GameConstants.WinStatus.KNOCKOUT);
 	}
 
 	// the briefcase on the ladder was grabbed

@@ -93,4 +93,21 @@ public class MoveTests : Game
 		Assert.False(LevelManager.instance.Enemies[0].activeSelf);
 		Assert.False(GameConstants.enemyInSubstitute);
 	}
+
+	[Fact]
+	public void AKnockedOutEnemyIsPinnedByThePlayerWhoWalksOverToHim()
+	{
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		EnemyAt(4f);
+
+		GameConstants.enemyLife = 0f;
+		Tap("wait 1");
+		Assert.Equal(GameConstants.Winner.NONE, GameConstants.winner);
+		Tap("wait 3");
+
+		Assert.True(Vector3.Distance(LevelManager.instance.player.transform.position, LevelManager.instance.enemy.transform.position) <= 2.1f);
+		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
+		Assert.True(LevelManager.instance.shouldPlayPinAnimation);
+	}
 }
