@@ -118,6 +118,8 @@ public static class Scenes
 		table.transform.position = new Vector3(-3f, 0f, 3f);
 		level.pickupItems = new GameObject[] { chair, table };
 		chair.layer = table.layer = 9;
+		Make("focus", null, chair);
+		Make("focus", null, table);
 		level.ladder = Make("Ladder", null, null);
 		level.ladder.SetActive(false);
 		// the entrance starts first: it hides the fighters until the bell (the tutorial has none)

@@ -1,7 +1,8 @@
 /*
  * The enemy's brain and life. Once the fight has started it faces the player unless walking
  * elsewhere; low on life it tags in a fresher partner (walks to him, hands over, and the partner
- * walks back in with his own life); and once its hits are enabled it strikes at
+ * walks back in with his own life); now and then it fetches a weapon and swings it; and once its
+ * hits are enabled it strikes at
  * its own pace (faster with more quickness) whenever the player is within reach; a strike lands
  * unless the player guards, and its damage comes from the enemy's strength against the player's
  * defence. LoseLife takes the player's damage from GameConstants.enemyLife.
@@ -35,6 +36,8 @@ public class AiScript : MonoBehaviour {
 	// below this life the enemy tags in its partner, once a partner is fresher
 	public float tagInLife = 30f;
 	public float handOverDistance = 1.2f;
+	// the share of its attack turns in which the enemy goes for a weapon
+	public float weaponChance = 0.1f;
 
 	bool started;
 
@@ -78,7 +81,13 @@ public class AiScript : MonoBehaviour {
 			return;
 		}
 		int attackType = GameConstants.Attack_Simple [Random.Range (0, GameConstants.Attack_Simple.Length)];
+		if (GameConstants.enemyCanAttackWithWeapon) {
+			attackType = GameConstants.enemyIsWeaponTable ? GameConstants.Table_Attack : GameConstants.Chair_Attack;
+		} else if (!AiMovement._instance.shouldMoveTowardsWeapon && Random.Range (0f, 1f) < weaponChance) {
+			FetchWeapon ();
+		}
 		if (Vector3.Distance (transform.position, player.transform.position) <= playerCombat.AttackDistance (attackType) + reachMargin) {
+			GameConstants.enemyAttackingWithWeapon = GameConstants.enemyCanAttackWithWeapon;
 			Attack (attackType);
 		}
 		timeForNextAttack = 3f - 2f * GameConstants.ENEMY_QUICKNESS_VALUE / 100f;
@@ -97,6 +106,21 @@ public class AiScript : MonoBehaviour {
 		} else {
 			playerAnimation.totalPunchDefended++;
 			playerAnimation.Share.Block ("jab");
+		}
+	}
+
+	// the enemy walks to the nearest weapon that may be picked up
+	void FetchWeapon () {
+		GameObject nearest = null;
+		foreach (GameObject item in LevelManager.instance.pickupItems) {
+			if (item.layer == 9 && item.transform.parent == PickupItemsContainer.instance.transform && (nearest == null || Vector3.Distance (item.transform.position, transform.position) < Vector3.Distance (nearest.transform.position, transform.position))) {
+				nearest = item;
+			}
+		}
+		if (nearest != null) {
+			GameConstants.enemyIsWeaponTable = nearest.name.Contains ("Table");
+			AiMovement._instance.weaponTarget = nearest.transform;
+			AiMovement._instance.shouldMoveTowardsWeapon = true;
 		}
 	}
 

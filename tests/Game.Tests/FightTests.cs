@@ -32,6 +32,7 @@ public class FightTests : Game
 	{
 		StartTheFirstLevelsFight();
 		EnemyAt(1.5f);
+		AiScript.instance.weaponChance = 0f;
 
 		Tap("click HUD blockPressed", "wait 8");
 		Assert.True(LevelManager.instance.aiTotalHitsPerRound > 0);

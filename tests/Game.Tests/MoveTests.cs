@@ -110,4 +110,23 @@ public class MoveTests : Game
 		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
 		Assert.True(LevelManager.instance.shouldPlayPinAnimation);
 	}
+
+	[Fact]
+	public void TheEnemyFetchesAWeaponAndSwingsItAtThePlayer()
+	{
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		AiScript.instance.canAttack = true;
+		AiScript.instance.weaponChance = 1f;
+		EnemyAt(2f);
+
+		Tap("wait 6");
+		Assert.True(GameConstants.enemyCanAttackWithWeapon || LevelManager.instance.aiSuccessHitsPerRound > 0);
+		AiScript.instance.weaponChance = 0f;
+		LevelManager.instance.enemy.transform.position = LevelManager.instance.player.transform.position + new Vector3(1.5f, 0f, 0f);
+		Tap("wait 4");
+
+		Assert.True(GameConstants.playerLife < 100f);
+		Assert.Null(LevelManager.instance.pickupItems[0].transform.parent);
+	}
 }
