@@ -96,6 +96,18 @@ public static class Program
 					Engine.Frame();
 				}
 				return true;
+			case "type":
+				UILabel field = words.Length < 3 || Named(words[1]) == null ? null : Named(words[1]).GetComponent<UILabel>();
+				if (field == null)
+				{
+					Console.WriteLine("usage: type LABEL TEXT (an active label's object)");
+				}
+				else
+				{
+					field.text = string.Join(" ", words.Skip(2));
+					Engine.Frame();
+				}
+				return true;
 			case "screen":
 				foreach (string shown in Screen())
 				{
@@ -105,7 +117,7 @@ public static class Program
 			case "quit":
 				return false;
 			default:
-				Console.WriteLine("unknown: " + words[0] + " (click, wait, key, axis, screen, quit)");
+				Console.WriteLine("unknown: " + words[0] + " (click, wait, key, axis, type, screen, quit)");
 				return true;
 		}
 	}

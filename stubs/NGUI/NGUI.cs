@@ -66,6 +66,12 @@ public class UISlider : UIProgressBar
 public class UIToggle : UIWidgetContainer
 {
 	public bool value;
+
+	// a tap on the toggle flips it
+	public void OnClick()
+	{
+		value = !value;
+	}
 }
 
 public class UITweener : MonoBehaviour

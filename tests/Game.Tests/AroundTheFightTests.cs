@@ -53,7 +53,7 @@ public class AroundTheFightTests : Game
 	}
 
 	[Fact]
-	public void TheTutorialTeachesEachStrikeInTurnDoublePunchIncluded()
+	public void TheTutorialTeachesEachMoveInTurnAndEndsBackInTheMenus()
 	{
 		StartAsReturningPlayer();
 		Tap("click MainMenu settingsButtonClicked", "wait 1", "click SettingsMenu showTutorialButton", "wait 1", "click AlertDialog okButtonClicked", "wait 6");
@@ -69,5 +69,11 @@ public class AroundTheFightTests : Game
 		EnemyAt(1.5f);
 		Tap("click HUD Button_DoublePunch", "wait 4");
 		Assert.Equal("Tap, To Perform Combo!", TutorialMenuManager.instance.instructionLabel.text);
+		EnemyAt(1.5f);
+		Tap("click HUD AttackCombo", "wait 9");
+		Assert.Equal("Tap button To Substitute!", TutorialMenuManager.instance.instructionLabel.text);
+		Tap("click HUD substitutionPressed", "wait 30");
+		Assert.True(GameConstants.isItemUnlocked("Tutorial"));
+		Assert.NotNull(Shown("MainMenu"));
 	}
 }
