@@ -50,6 +50,29 @@ public class ModeTests : Game
 	}
 
 	[Fact]
+	public void ALostKnockoutFightIsRestartedForCoinsOrKnocksThePlayerOut()
+	{
+		StartAsReturningPlayer();
+		GameConstants.koUnlock(1);
+		GameConstants.suddenDeathMatchNumber = 3;
+		GameConstants.saveSuddenDeathTournament();
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu KnockOutButtonClicked", "wait 1", "click SuddenDeathTournament nextButtonClicked", "wait 1",
+			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+		Tap("click HUD pauseButtonClicked", "click PauseMenu EndMatchButtonClicked", "click AlertDialog okButtonClicked", "wait 1");
+		Assert.Equal("match loss", Shown("KOMatchEndMenuManager").GetComponent<TournamentPostMatchSummary>().bonusLabel.text);
+
+		Tap("click KOMatchEndMenuManager restartButtonClicked", "wait 0.5", "click AlertDialog okButtonClicked", "wait 2");
+		Assert.Equal(500 - GameConstants.coinsToRestartSuddenDeathMatch, GameConstants.getCoins());
+		Assert.NotNull(Shown("WarmUp"));
+
+		Tap("click WarmUp startMatchButtonClicked", "wait 1", "click HUD pauseButtonClicked", "click PauseMenu EndMatchButtonClicked", "click AlertDialog okButtonClicked", "wait 1",
+			"click KOMatchEndMenuManager QuitMatchButtonClicked", "wait 2");
+		Assert.Equal(3, GameConstants.suddenDeathMatchNumber);
+		Assert.Equal(0, GameConstants.isSuddenMatchWinner);
+		Assert.Equal("you are knocked out !!!", Shown("SuddenDeathTournament").GetComponent<SuddenDeathTournamentScript>().message.text);
+	}
+
+	[Fact]
 	public void TheEighthKnockoutWinLeadsToTheVictoryAndItsPrize()
 	{
 		StartAsReturningPlayer();
@@ -92,6 +115,34 @@ public class ModeTests : Game
 		Assert.Equal(3, own.pointss);
 		Assert.Equal(1, own.win);
 		Assert.Contains(GameConstants.wcPlayingTeams.ToArray(), t => ((tournamentTeam)t).name == opponent && ((tournamentTeam)t).lose == 1);
+	}
+
+	[Fact]
+	public void AConcededWorldCupFightGivesTheOpponentItsPointsAndPaysNothing()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu ChampionShipButtonClicked", "wait 0.5", "click EntryFeeDialog okButtonClicked", "wait 1",
+			"click wcGroupStage nextButtonClicked", "wait 1", "click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+		string opponent = GameConstants.tournamentOppenentTeam;
+		Tap("click HUD pauseButtonClicked", "click PauseMenu EndMatchButtonClicked", "click AlertDialog okButtonClicked", "wait 1", "click WCMatchEndMenuManager nextMatchButtonClicked", "wait 2");
+
+		Assert.Equal(500 - GameConstants.wcTournamentEntryFees, GameConstants.getCoins());
+		Assert.NotNull(Shown("wcGroupStage"));
+		tournamentTeam own = (tournamentTeam)GameConstants.wcPlayingTeams[0];
+		Assert.Equal(new[] { 0, 1 }, new[] { own.pointss, own.lose });
+		Assert.Contains(GameConstants.wcPlayingTeams.ToArray(), t => ((tournamentTeam)t).name == opponent && ((tournamentTeam)t).pointss == 3);
+	}
+
+	[Fact]
+	public void AConcededClashFightCountsAsLostInTheBracket()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1", "click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1",
+			"click HUD pauseButtonClicked", "click PauseMenu EndMatchButtonClicked", "click AlertDialog okButtonClicked", "wait 1", "click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
+
+		Assert.Equal(1, ClashConstants.totalMatchesPlayed());
+		Assert.False(ClashConstants.IsClashLoadWinningMyTeam());
+		Assert.Equal(500, GameConstants.getCoins());
 	}
 
 	[Fact]
