@@ -122,6 +122,13 @@ public static class Scenes
 		Make("focus", null, table);
 		level.ladder = Make("Ladder", null, null);
 		level.ladder.SetActive(false);
+		// a ladder match's folded ladder beside the ring, and the briefcase hanging over its centre
+		GameObject foldedLadder = Make("FoldedLadder", null, null, typeof(BoxCollider), typeof(Rigidbody), typeof(PickItemManager));
+		foldedLadder.transform.position = new Vector3(0f, 0f, -3f);
+		GameObject briefcase = Make("Briefcase", null, null, typeof(BoxCollider), typeof(TitleRewardController));
+		briefcase.GetComponent<BoxCollider>().isTrigger = true;
+		briefcase.GetComponent<BoxCollider>().size = new Vector3(1.5f, 1f, 1.5f);
+		briefcase.transform.position = new Vector3(0f, 4.5f, 0f);
 		// the entrance starts first: it hides the fighters until the bell (the tutorial has none)
 		if (GameConstants.mode != GameConstants.GameMode.TUTORIAL)
 		{
@@ -151,7 +158,10 @@ public static class Scenes
 		enemy.GetComponent<AiAnimation>().enemyContainer = enemyContainer;
 		enemy.transform.position = new Vector3(1.5f, 0f, 0f);
 		level.enemy = enemy;
-		Make("EnemyCollider", "EnemyCollider", enemy);
+		Make("EnemyCollider", "EnemyCollider", enemy, typeof(CharacterController));
+		enemy.GetComponent<AiMovement>().death_Weapon = foldedLadder;
+		enemy.GetComponent<AiMovement>().upMoveSpeed = 0.6f;
+		enemy.GetComponent<AiMovement>().gravitySpeed = 0.1f;
 
 		GameObject enemyTeam = Make("SecondaryEnemy", null, fighters, typeof(EnemyInstantiationScript));
 		PlayerInstantiationScript bench = Make("PlayerBench", null, fighters, typeof(PlayerInstantiationScript)).GetComponent<PlayerInstantiationScript>();

@@ -224,7 +224,7 @@ public class AiMovement : MonoBehaviour
 
         distanceFrom = Vector3.Distance(this.transform.position, target);
 
-        if ((death_MoveToWeapon && distanceFromWeapon > 1.1f) || (death_MoveToOrigin && distanceFrom > .8f))
+        if ((death_MoveToWeapon && distanceFrom > 1.1f) || (death_MoveToOrigin && distanceFrom > .8f))
         {
             this.transform.LookAt(target);
             AiAnimation.Share.Walk(1);
@@ -281,7 +281,7 @@ public class AiMovement : MonoBehaviour
         {
             death_Weapon.gameObject.SetActive(false);
             LevelManager.instance.ladder.gameObject.SetActive(true);
-            Vector3 ladderTarget = new Vector3(LevelManager.instance.ringOrigin.transform.position.x, LevelManager.instance.ladder.transform.position.x, LevelManager.instance.ringOrigin.transform.position.z);
+            Vector3 ladderTarget = new Vector3(LevelManager.instance.ringOrigin.transform.position.x, LevelManager.instance.ladder.transform.position.y, LevelManager.instance.ringOrigin.transform.position.z);
             LevelManager.instance.ladder.transform.position = ladderTarget;
 
             Vector3 tartget = new Vector3(this.transform.position.x, LevelManager.instance.ladder.transform.position.y, this.transform.position.z);

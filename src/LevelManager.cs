@@ -3,7 +3,8 @@
  * items, and runs the rounds: the clock runs GameConstants.totTime seconds a round for
  * GameConstants.totRounds rounds once the entrance is over (startGame), each round's points and
  * hit statistics are kept for the round-up menu; a knock-out sends the winner over to pin the downed
- * fighter, and the pin, the ladder's briefcase or the end of the last round decides
+ * fighter (in a ladder match, to set the ladder up at the ring's centre and climb to the briefcase),
+ * and the pin, the ladder's briefcase or the end of the last round decides
  * GameConstants.winner and winStatus and opens the result menu.
  */
 using UnityEngine;
@@ -70,6 +71,14 @@ public class LevelManager : MonoBehaviour {
 	void startGame () {
 		roundTime = 0;
 		roundRunning = true;
+		if (LadderMatch ()) {
+			TitleRewardController.instance.StartedGame ();
+		}
+	}
+
+	// the clash's fights and the map levels with a ladder end on the briefcase
+	bool LadderMatch () {
+		return GameConstants.mode == GameConstants.GameMode.CLASHMODE || (GameConstants.mode == GameConstants.GameMode.MAP_MATCH && GameConstants.levelLadder [GameConstants.MapLevelNo - 1]);
 	}
 
 	void Update () {
@@ -88,7 +97,9 @@ public class LevelManager : MonoBehaviour {
 			}
 			return;
 		}
-		if (pinWinner != GameConstants.Winner.NONE) {
+		if (pinWinner == GameConstants.Winner.PLAYER && LadderMatch ()) {
+			SetUpLadder ();
+		} else if (pinWinner != GameConstants.Winner.NONE && !LadderMatch ()) {
 			// the referee waits for the pin only so long
 			pinTime += Time.deltaTime;
 			if (pinTime > pinWait) {
@@ -171,11 +182,47 @@ public class LevelManager : MonoBehaviour {
 	// a fighter is down: the other walks over to pin him
 	void StartPin (int winner) {
 		pinWinner = winner;
-		if (winner == GameConstants.Winner.PLAYER) {
+		if (LadderMatch ()) {
+			StartClimb (winner);
+		} else if (winner == GameConstants.Winner.PLAYER) {
 			currentPlayer.GetComponent<playerMovement> ().moveForPin = true;
 		} else {
 			currentPlayer.GetComponent<playerAnimation> ().Dead ();
 			AiMovement._instance.moveTowardsPlayer = true;
+		}
+	}
+
+	// the downed enemy leaves the ladder to the player; the winning enemy fetches it himself
+	void StartClimb (int winner) {
+		if (winner == GameConstants.Winner.PLAYER) {
+			AiScript.currentState = AiScript.EnemyState.death;
+		} else {
+			currentPlayer.GetComponent<playerAnimation> ().Dead ();
+			AiScript.instance.canAutoRotate = false;
+			AiMovement._instance.StartAfterDeath ();
+		}
+	}
+
+	// the player picks the folded ladder up, carries it to the ring's centre and climbs
+	void SetUpLadder () {
+		GameObject folded = AiMovement._instance.death_Weapon;
+		if (ladder.activeSelf) {
+			return;
+		}
+		ChairController._instance.setHandsForChair ();
+		if (folded.transform.parent != ChairController._instance.chairGrip.transform) {
+			if (Vector3.Distance (currentPlayer.transform.position, folded.transform.position) < 1.1f) {
+				folded.transform.parent = ChairController._instance.chairGrip.transform;
+				folded.transform.localPosition = Vector3.zero;
+			}
+		} else if (Vector3.Distance (currentPlayer.transform.position, ringOrigin.transform.position) < 0.8f) {
+			folded.SetActive (false);
+			ladder.SetActive (true);
+			ladder.transform.position = ringOrigin.transform.position;
+			playerCombat.currentState = playerCombat.myPlayerState.afterDeath;
+			playerMovement climber = currentPlayer.GetComponent<playerMovement> ();
+			climber.lookatLadder = climber.moveUp = true;
+			currentPlayer.GetComponent<Animator> ().SetBool ("Climb", true);
 		}
 	}
 

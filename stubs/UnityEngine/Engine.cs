@@ -1,6 +1,6 @@
 /*
  * The engine stand-in's loop: no Unity type, but what the Unity player does around the scripts.
- * It keeps the live objects, runs a frame (Start, FixedUpdate, Update, Invoke, coroutines,
+ * It keeps the live objects, runs a frame (Start, FixedUpdate, triggers, Update, Invoke, coroutines,
  * LateUpdate, animators, end-of-frame destruction and scene loads), calls messages by name,
  * loads the scenes whose builders the host registered, and keeps the log of what the game printed.
  */
@@ -18,6 +18,7 @@ namespace UnityEngine
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		static readonly HashSet<(Collider, Collider)> inTriggers = new HashSet<(Collider, Collider)>();
 		static readonly List<Object> destroyQueue = new List<Object>();
 		static readonly List<KeyValuePair<Object, float>> delayedDestroys = new List<KeyValuePair<Object, float>>();
 		static readonly List<Scheduled> invokes = new List<Scheduled>();
@@ -63,6 +64,7 @@ namespace UnityEngine
 			}
 			objects.Clear();
 			behaviours.Clear();
+			inTriggers.Clear();
 			destroyQueue.Clear();
 			delayedDestroys.Clear();
 			invokes.Clear();
@@ -674,6 +676,7 @@ namespace UnityEngine
 				}
 			}
 			Each("FixedUpdate");
+			Triggers();
 			Each("Update");
 			foreach (Scheduled s in invokes.Where(s => s.due <= Time.time).OrderBy(s => s.due).ToList())
 			{
@@ -742,6 +745,35 @@ namespace UnityEngine
 		static bool Runs(MonoBehaviour mb)
 		{
 			return !mb.destroyed && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy;
+		}
+
+		// a trigger box reports each collider whose object comes into it: OnTriggerEnter(other)
+		static void Triggers()
+		{
+			List<Collider> live = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled).ToList();
+			foreach (BoxCollider box in live.OfType<BoxCollider>().Where(c => c.isTrigger))
+			{
+				Vector3 half = Vector3.Scale(box.size, box.transform.lossyScale) * 0.5f;
+				foreach (Collider other in live.Where(c => c.gameObject != box.gameObject))
+				{
+					Vector3 d = other.transform.position - (box.transform.position + box.center);
+					if (Mathf.Abs(d.x) > half.x || Mathf.Abs(d.y) > half.y || Mathf.Abs(d.z) > half.z)
+					{
+						inTriggers.Remove((box, other));
+					}
+					else if (inTriggers.Add((box, other)))
+					{
+						foreach (MonoBehaviour mb in box.GetComponents<MonoBehaviour>().Where(Runs))
+						{
+							MethodInfo enter = FindMethod(mb.GetType(), "OnTriggerEnter", 1);
+							if (enter != null)
+							{
+								Call(mb, enter, new object[] { other });
+							}
+						}
+					}
+				}
+			}
 		}
 
 		static void Each(string message)

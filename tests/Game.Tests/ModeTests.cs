@@ -150,8 +150,8 @@ public class ModeTests : Game
 	{
 		StartAsReturningPlayer();
 		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1");
-		WinTheFightFromTheVersusScreen();
-		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
+		KnockOutAndSetUpTheLadderFromTheVersusScreen();
+		Tap("wait 20", "click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
 		Assert.Equal(1, ClashConstants.totalMatchesPlayed());
 
 		ClashConstants.winClashMatch();

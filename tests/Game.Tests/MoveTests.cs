@@ -129,4 +129,41 @@ public class MoveTests : Game
 		Assert.True(GameConstants.playerLife < 100f);
 		Assert.Null(LevelManager.instance.pickupItems[0].transform.parent);
 	}
+
+	[Fact]
+	public void InALadderMatchThePlayerClimbsTheLadderHeSetUpAndTheBriefcaseWinsIt()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1");
+		KnockOutAndSetUpTheLadderFromTheVersusScreen();
+		Assert.Equal(GameConstants.Winner.NONE, GameConstants.winner);
+		Assert.True(LevelManager.instance.ladder.activeSelf);
+		Assert.Equal("Great.", Shown("HUD").GetComponent<MarkerManager>().messages.text);
+
+		Tap("wait 20");
+		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
+		Assert.Equal(GameObject.FindGameObjectWithTag("ChairGrip").transform, TitleRewardController.instance.transform.parent);
+		Assert.True(LevelManager.instance.player.transform.position.y < 1f);
+	}
+
+	[Fact]
+	public void InALadderMatchTheWinningEnemyFetchesTheLadderAndClimbsToTheBriefcase()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1",
+			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+		QuietEnemy();
+		AiScript.instance.weaponChance = 0f;
+		EnemyAt(1.5f);
+		Tap("wait 20");
+		AiScript.instance.canAttack = true;
+		GameConstants.playerLife = 1f;
+
+		Tap("wait 14");
+		Assert.True(LevelManager.instance.ladder.activeSelf);
+		Assert.Equal(GameConstants.Winner.NONE, GameConstants.winner);
+		Tap("wait 20");
+		Assert.Equal(GameConstants.Winner.AI, GameConstants.winner);
+		Assert.Equal("result: lose", Shown("MatchEndMenu_KO").GetComponent<KOMatchEndMenuListener>().results.text);
+	}
 }

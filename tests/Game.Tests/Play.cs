@@ -143,6 +143,18 @@ public abstract class Game : Play
 		Tap("click HUD Button_Jab_Cross", "wait 5");
 	}
 
+	/// <summary>In a ladder match, from the versus screen past a knock-out to the folded ladder set up at the ring's centre.</summary>
+	protected static void KnockOutAndSetUpTheLadderFromTheVersusScreen()
+	{
+		WinTheFightFromTheVersusScreen();
+		Transform player = LevelManager.instance.player.transform;
+		Tap("wait 20");
+		player.position = AiMovement._instance.death_Weapon.transform.position + new Vector3(0f, 0f, 0.5f);
+		Tap("wait 1");
+		player.position = LevelManager.instance.ringOrigin.transform.position;
+		Tap("wait 1");
+	}
+
 	/// <summary>An enemy that neither strikes nor guards.</summary>
 	protected static void QuietEnemy()
 	{
