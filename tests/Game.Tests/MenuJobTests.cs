@@ -101,4 +101,22 @@ public class MenuJobTests : Game
 		GameConstants.LoadAllGymValues();
 		Assert.Equal(90f, GameConstants.PLAYER_DEFENCE_VALUE);
 	}
+
+	[Fact]
+	public void TheEditorSellsAnItemOnceAndWearsItAndTooFewCoinsShowTheShortfall()
+	{
+		StartAsReturningPlayer();
+		Tap("click Header updateProfileButtonClicked", "wait 1", "click PlayerProfileMenu backButtonClicked", "wait 2", "click PlayerCustomizationMenu OpenPlayerEditMenu", "wait 1");
+
+		Tap("click PostCustomizationMenu tabClicked HAIR_MENU", "click PostCustomizationMenu nextButtonClicked", "click PostCustomizationMenu selectButtonClicked",
+			"click PostCustomizationMenu selectButtonClicked");
+		Assert.Equal(500 - itemsPriceMenu.hairPrice[1], GameConstants.getCoins());
+		Assert.Equal("Hair_1", GameConstants.getHair());
+
+		GameConstants.updateCoins(150);
+		Tap("click PostCustomizationMenu tabClicked SKIN_MENU", "click PostCustomizationMenu previousButtonClicked", "click PostCustomizationMenu selectButtonClicked", "wait 0.5");
+		Assert.Equal(itemsPriceMenu.skinPrice[2] - 150, GameConstants.neededCoins);
+		Assert.NotNull(Shown("InsufficientAmoutDialog"));
+		Assert.Equal(150, GameConstants.getCoins());
+	}
 }
