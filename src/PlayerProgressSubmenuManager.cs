@@ -45,5 +45,7 @@ public class PlayerProgressSubmenuManager : MonoBehaviour {
 	
 	public void PlayerchievementsButtonClicked()
 	{
+		Instantiate(Resources.Load("Menus/PlayerAchievementsMenu"));
+		Destroy(transform.root.gameObject);
 	}
 }

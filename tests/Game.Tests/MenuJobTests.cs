@@ -119,4 +119,18 @@ public class MenuJobTests : Game
 		Assert.NotNull(Shown("InsufficientAmoutDialog"));
 		Assert.Equal(150, GameConstants.getCoins());
 	}
+
+	[Fact]
+	public void TheMainMenusProgressOpensTheAchievementsWithTheWinRate()
+	{
+		GameConstants.recordAMatchComplete();
+		GameConstants.recordAMatchComplete();
+		GameConstants.recordAMatchWon();
+		StartAsReturningPlayer();
+		Assert.Equal("2_star", Shown("PlayerProgressSubmenu").GetComponent<PlayerProgressSubmenuManager>().starsSprite.spriteName);
+
+		Tap("click PlayerProgressSubmenu PlayerchievementsButtonClicked", "wait 4");
+		Assert.Equal(new[] { "1", "2", "50%" }, Labels("PlayerAchievementsMenu")[..3]);
+		Assert.Null(Shown("MainMenu"));
+	}
 }
