@@ -118,6 +118,27 @@ public class ModeTests : Game
 	}
 
 	[Fact]
+	public void ThreeGroupWinsQualifyForTheSemiFinalAndTheFinalsWinPaysTheCup()
+	{
+		StartAsReturningPlayer();
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu ChampionShipButtonClicked", "wait 0.5", "click EntryFeeDialog okButtonClicked", "wait 1");
+		foreach (string stage in new[] { "wcGroupStage", "wcGroupStage", "wcGroupStage", "wcKnockOuts", "wcKnockOuts" })
+		{
+			if (stage == "wcKnockOuts" && Shown("wcKnockOuts") == null)
+			{
+				Tap("click wcGroupStage nextButtonClicked", "click AlertDialog okButtonClicked", "wait 1");
+			}
+			Tap("click " + stage + " nextButtonClicked", "wait 1");
+			WinTheFightFromTheVersusScreen();
+			Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click WCMatchEndMenuManager nextMatchButtonClicked", "wait 2");
+		}
+
+		Assert.Equal(2, GameConstants.wcknockoutMatch);
+		Assert.Equal(500 - GameConstants.wcTournamentEntryFees + 5 * GameConstants.totalCoinEarnWCMatchWin + GameConstants.coinsToWinCup, GameConstants.getCoins());
+		Assert.Equal("Ann(USA)", Shown("wcKnockOuts").GetComponent<wcKnockOutStage>().WinnerLabel.text);
+	}
+
+	[Fact]
 	public void AConcededWorldCupFightGivesTheOpponentItsPointsAndPaysNothing()
 	{
 		StartAsReturningPlayer();
