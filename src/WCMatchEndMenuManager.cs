@@ -3,7 +3,8 @@
  * the winner of the pair gets the win and three points and the loser the loss, and the match count
  * goes up; in the knockouts a win advances to the final or takes the cup (the winning team is kept
  * for the knockout menu), a loss hands the winning team to the opponent. A won match pays its coins,
- * the cup its prize. Then the World Cup menu opens again.
+ * the cup its prize. Then the World Cup menu opens again, or after a lost knockout match the offer to
+ * play it again for coins (wcLooseAlert).
  */
 using UnityEngine;
 
@@ -77,6 +78,12 @@ public class WCMatchEndMenuManager : MonoBehaviour
 	public void nextMatchButtonClicked()
 	{
 		Time.timeScale = 1;
+		if(GameConstants.wcMatchNumber >= 3 && GameConstants.winner != GameConstants.Player.PLAYER_ONE)
+		{
+			Instantiate(Resources.Load("SubMenus/wcLooseAlert"));
+			Destroy(transform.root.gameObject);
+			return;
+		}
 		MenuManager.state = MenuManager.MenuState.WORLDCUP_MENU;
 		ControllerScript.LoadMainMenuScene();
 		Destroy(transform.root.gameObject);

@@ -121,14 +121,11 @@ public class ModeTests : Game
 	public void ThreeGroupWinsQualifyForTheSemiFinalAndTheFinalsWinPaysTheCup()
 	{
 		StartAsReturningPlayer();
-		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu ChampionShipButtonClicked", "wait 0.5", "click EntryFeeDialog okButtonClicked", "wait 1");
-		foreach (string stage in new[] { "wcGroupStage", "wcGroupStage", "wcGroupStage", "wcKnockOuts", "wcKnockOuts" })
+		WinTheWorldCupGroupStage();
+		Assert.NotNull(Shown("wcKnockOuts"));
+		for (int match = 0; match < 2; match++)
 		{
-			if (stage == "wcKnockOuts" && Shown("wcKnockOuts") == null)
-			{
-				Tap("click wcGroupStage nextButtonClicked", "click AlertDialog okButtonClicked", "wait 1");
-			}
-			Tap("click " + stage + " nextButtonClicked", "wait 1");
+			Tap("click wcKnockOuts nextButtonClicked", "wait 1");
 			WinTheFightFromTheVersusScreen();
 			Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click WCMatchEndMenuManager nextMatchButtonClicked", "wait 2");
 		}
@@ -152,6 +149,28 @@ public class ModeTests : Game
 		tournamentTeam own = (tournamentTeam)GameConstants.wcPlayingTeams[0];
 		Assert.Equal(new[] { 0, 1 }, new[] { own.pointss, own.lose });
 		Assert.Contains(GameConstants.wcPlayingTeams.ToArray(), t => ((tournamentTeam)t).name == opponent && ((tournamentTeam)t).pointss == 3);
+	}
+
+	[Fact]
+	public void ALostWorldCupKnockoutIsPlayedAgainForCoinsOrLeftForTheMainMenu()
+	{
+		StartAsReturningPlayer();
+		WinTheWorldCupGroupStage();
+		int coins = GameConstants.getCoins();
+		Tap("click wcKnockOuts nextButtonClicked", "wait 1", "click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+		string opponent = GameConstants.tournamentOppenentTeam;
+		string concede = "click HUD pauseButtonClicked,click PauseMenu EndMatchButtonClicked,click AlertDialog okButtonClicked,wait 1,click WCMatchEndMenuManager nextMatchButtonClicked,wait 1";
+		Tap(concede.Split(','));
+
+		Tap("click wcLooseAlert okButtonClicked", "wait 2");
+		Assert.Equal(coins - GameConstants.coinsToRestartwcMatch, GameConstants.getCoins());
+		Assert.Equal("Wrestling_Match", Application.loadedLevelName);
+		Assert.Equal(opponent, GameConstants.tournamentOppenentTeam);
+
+		Tap("click WarmUp startMatchButtonClicked", "wait 1");
+		Tap(concede.Split(','));
+		Tap("click wcLooseAlert closeButtonClicked", "wait 2");
+		Assert.NotNull(Shown("MainMenu"));
 	}
 
 	[Fact]

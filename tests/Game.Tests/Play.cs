@@ -155,6 +155,19 @@ public abstract class Game : Play
 		Tap("wait 1");
 	}
 
+	/// <summary>From the main menu, the World Cup's fee paid and its three group fights won, up to the knockouts' menu.</summary>
+	protected static void WinTheWorldCupGroupStage()
+	{
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu ChampionShipButtonClicked", "wait 0.5", "click EntryFeeDialog okButtonClicked", "wait 1");
+		for (int match = 0; match < 3; match++)
+		{
+			Tap("click wcGroupStage nextButtonClicked", "wait 1");
+			WinTheFightFromTheVersusScreen();
+			Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click WCMatchEndMenuManager nextMatchButtonClicked", "wait 2");
+		}
+		Tap("click wcGroupStage nextButtonClicked", "click AlertDialog okButtonClicked", "wait 1");
+	}
+
 	/// <summary>An enemy that neither strikes nor guards.</summary>
 	protected static void QuietEnemy()
 	{
