@@ -13,6 +13,7 @@ public class WCMatchEndMenuManager : MonoBehaviour
 	public UILabel coinLabel;
 	public UILabel bonusLabel;
 	public GameObject nextMatchButton;
+	bool lostKnockout;
 
 	void Start () 
 	{
@@ -48,6 +49,7 @@ public class WCMatchEndMenuManager : MonoBehaviour
 		else
 		{
 			ControllerScript.winningTeam = won ? ownTeam : GameConstants.tournamentOppenentTeam;
+			lostKnockout = !won;
 			GameConstants.wcSaveWinningTeam();
 			if(won)
 			{
@@ -78,7 +80,7 @@ public class WCMatchEndMenuManager : MonoBehaviour
 	public void nextMatchButtonClicked()
 	{
 		Time.timeScale = 1;
-		if(GameConstants.wcMatchNumber >= 3 && GameConstants.winner != GameConstants.Player.PLAYER_ONE)
+		if(lostKnockout)
 		{
 			Instantiate(Resources.Load("SubMenus/wcLooseAlert"));
 			Destroy(transform.root.gameObject);

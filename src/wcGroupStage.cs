@@ -260,6 +260,7 @@ public class wcGroupStage : MainMenuListener
                 }
                 if (teams.alreadyPlayedWithHost == false && teams.name != ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam)) {
 					teams.alreadyPlayedWithHost = true;
+					GameConstants.wcSavetournamentStaticVariablesValue ();
 					GameConstants.tournamentOppenentTeam = teams.name;
 					break;
 				}

@@ -123,6 +123,7 @@ public class ModeTests : Game
 		StartAsReturningPlayer();
 		WinTheWorldCupGroupStage();
 		Assert.NotNull(Shown("wcKnockOuts"));
+		Assert.All(GameConstants.wcPlayingTeams.GetRange(1, 3).ToArray(), team => Assert.Equal(1, ((tournamentTeam)team).lose));
 		for (int match = 0; match < 2; match++)
 		{
 			Tap("click wcKnockOuts nextButtonClicked", "wait 1");
