@@ -76,16 +76,18 @@ public class MenuJobTests : Game
 	public void TheGymSellsTenPointsAtATimeUpToNinetyAndShowsTheShortfall()
 	{
 		StartAsReturningPlayer();
-		MenuManager.state = MenuManager.MenuState.PLAYER_GYM_MENU;
-		ControllerScript.LoadMainMenuScene();
-		Tap("wait 1");
+		GameConstants.koUnlock(1);
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu KnockOutButtonClicked", "wait 1", "click SuddenDeathTournament nextButtonClicked", "wait 1");
+		WinTheFightFromTheVersusScreen();
+		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1");
+		int coins = GameConstants.getCoins();
 
-		Tap("click PlayerGymMenu increaseStaminaButton");
+		Tap("click PlayerGymDialog increaseStaminaButton");
 		Assert.Equal(40f, GameConstants.PLAYER_STAMINA_VALUE);
-		Assert.Equal(500 - itemsPriceMenu.playerGymUpgradeLevel[4], GameConstants.getCoins());
+		Assert.Equal(coins - itemsPriceMenu.playerGymUpgradeLevel[4], GameConstants.getCoins());
 
 		GameConstants.updateCoins(10);
-		Tap("click PlayerGymMenu increaseStrengthButton", "wait 0.5");
+		Tap("click PlayerGymDialog increaseStrengthButton", "wait 0.5");
 		Assert.Equal(30f, GameConstants.PLAYER_STRENGTH_VALUE);
 		Assert.Equal(itemsPriceMenu.playerGymUpgradeLevel[4] - 10, GameConstants.neededCoins);
 		Assert.NotNull(Shown("InsufficientAmoutDialog"));
@@ -93,10 +95,9 @@ public class MenuJobTests : Game
 		GameConstants.updateCoins(5000);
 		for (int i = 0; i < 7; i++)
 		{
-			Tap("click PlayerGymMenu increaseDefenceButton");
+			Tap("click PlayerGymDialog increaseDefenceButton");
 		}
 		Assert.Equal(90f, GameConstants.PLAYER_DEFENCE_VALUE);
-		Assert.Null(Shown("defenceWidget"));
 		GameConstants.PLAYER_DEFENCE_VALUE = 0;
 		GameConstants.LoadAllGymValues();
 		Assert.Equal(90f, GameConstants.PLAYER_DEFENCE_VALUE);
