@@ -24,7 +24,6 @@ public class WCMatchEndMenuManager : MonoBehaviour
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
 		}
 		GameConstants.recordAMatchComplete();
-		GameConstants.wcLoadtournamentStaticVariablesValue();
 		bool won = GameConstants.winner == GameConstants.Player.PLAYER_ONE;
 		string ownTeam = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
 		int coinsToAdd = 0;

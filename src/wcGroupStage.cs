@@ -260,7 +260,6 @@ public class wcGroupStage : MainMenuListener
                 }
                 if (teams.alreadyPlayedWithHost == false && teams.name != ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam)) {
 					teams.alreadyPlayedWithHost = true;
-					GameConstants.wcSavetournamentStaticVariablesValue ();
 					GameConstants.tournamentOppenentTeam = teams.name;
 					break;
 				}
