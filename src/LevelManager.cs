@@ -97,13 +97,15 @@ public class LevelManager : MonoBehaviour {
 			}
 			return;
 		}
-		if (pinWinner == GameConstants.Winner.PLAYER && LadderMatch ()) {
-			SetUpLadder ();
-		} else if (pinWinner != GameConstants.Winner.NONE && !LadderMatch ()) {
-			// the referee waits for the pin only so long
-			pinTime += Time.deltaTime;
-			if (pinTime > pinWait) {
-				Pin ();
+		if (pinWinner != GameConstants.Winner.NONE) {
+			if (!LadderMatch ()) {
+				// the referee waits for the pin only so long
+				pinTime += Time.deltaTime;
+				if (pinTime > pinWait) {
+					Pin ();
+				}
+			} else if (pinWinner == GameConstants.Winner.PLAYER) {
+				SetUpLadder ();
 			}
 		} else if (GameConstants.enemyLife <= 0) {
 			StartPin (GameConstants.Winner.PLAYER);
@@ -205,10 +207,10 @@ public class LevelManager : MonoBehaviour {
 
 	// the player picks the folded ladder up, carries it to the ring's centre and climbs
 	void SetUpLadder () {
-		GameObject folded = AiMovement._instance.death_Weapon;
 		if (ladder.activeSelf) {
 			return;
 		}
+		GameObject folded = AiMovement._instance.death_Weapon;
 		ChairController._instance.setHandsForChair ();
 		if (folded.transform.parent != ChairController._instance.chairGrip.transform) {
 			if (Vector3.Distance (currentPlayer.transform.position, folded.transform.position) < 1.1f) {
