@@ -21,7 +21,7 @@ public class WCMatchEndMenuManager : MonoBehaviour
 		if (ui != null)
 		{
 			AdConstants.currentState =  AdConstants.States.OnGameOver;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 		GameConstants.recordAMatchComplete();
 		bool won = GameConstants.winner == GameConstants.Player.PLAYER_ONE;
