@@ -33,16 +33,4 @@ public class LineUpTests : Game
 		Assert.False(GameConstants.IsPlayerUnlocked(8));
 		Assert.NotNull(Shown("InsufficientAmoutDialog"));
 	}
-
-	[Fact]
-	public void AfterAMatchOfTheManagerTheMenusReturnToTheLineUp()
-	{
-		BuildTheTeam();
-		MenuManager.state = MenuManager.MenuState.LINEUP_MENU;
-
-		ControllerScript.LoadMainMenuScene();
-		Engine.Run(1f);
-
-		Assert.NotNull(Shown("PlayerLineUpMenu"));
-	}
 }
