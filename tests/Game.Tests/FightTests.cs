@@ -47,6 +47,7 @@ public class FightTests : Game
 	public void AKnockOutEndsTheMatchAndTheResultMenuNamesTheWinner()
 	{
 		StartTheFirstLevelsFight();
+		Assert.False(GameConstants.isItemUnlocked("1_Level_2"));
 		QuietEnemy();
 		GameConstants.enemyLife = 4f;
 		EnemyAt(1.5f);
@@ -64,6 +65,11 @@ public class FightTests : Game
 		Tap("click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.NotNull(Shown("PlayerLineUpMenu"));
+
+		Tap("click PlayerLineUpMenu backButtonClicked", "wait 2", "click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1");
+		MapManager map = Shown("MapMenu").GetComponent<MapManager>();
+		Assert.False(map.Locks[1].activeSelf);
+		Assert.True(map.Locks[2].activeSelf);
 	}
 
 	[Fact]

@@ -4,23 +4,6 @@ using Xunit;
 public class ModeTests : Game
 {
 	[Fact]
-	public void AWonMapLevelUnlocksTheNextOnTheMap()
-	{
-		StartTheFirstLevelsFight();
-		Assert.False(GameConstants.isItemUnlocked("1_Level_2"));
-		QuietEnemy();
-		GameConstants.enemyLife = 1f;
-		EnemyAt(1.5f);
-		Tap("click HUD Button_Jab_Cross", "wait 5", "click MatchEndMenu_KO QuitMatchButtonClicked", "wait 2", "click QuickMatchEndMenu ResumeButtonClicked", "wait 3");
-		Assert.Equal(500 + GameConstants.CoinsEarnQuickMatchWin, GameConstants.getCoins());
-
-		Tap("click PlayerLineUpMenu backButtonClicked", "wait 2", "click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1");
-		MapManager map = Shown("MapMenu").GetComponent<MapManager>();
-		Assert.False(map.Locks[1].activeSelf);
-		Assert.True(map.Locks[2].activeSelf);
-	}
-
-	[Fact]
 	public void TheKnockoutFeeIsPaidOnceThenAWonFightPaysItsCoinsAndLeadsToTheNext()
 	{
 		StartAsReturningPlayer();
