@@ -175,7 +175,14 @@ public class ModeTests : Game
 		StartAsReturningPlayer();
 		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1");
 		KnockOutAndSetUpTheLadderFromTheVersusScreen();
-		Tap("wait 20", "click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
+		Assert.Equal(GameConstants.Winner.NONE, GameConstants.winner);
+		Assert.True(LevelManager.instance.ladder.activeSelf);
+		Assert.Equal("Great.", Shown("HUD").GetComponent<MarkerManager>().messages.text);
+		Tap("wait 20");
+		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
+		Assert.Equal(GameObject.FindGameObjectWithTag("ChairGrip").transform, TitleRewardController.instance.transform.parent);
+		Assert.True(LevelManager.instance.player.transform.position.y < 1f);
+		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1", "click QuickMatchEndMenu ResumeButtonClicked", "wait 2");
 		Assert.Equal(1, ClashConstants.totalMatchesPlayed());
 
 		ClashConstants.winClashMatch();

@@ -131,22 +131,6 @@ public class MoveTests : Game
 	}
 
 	[Fact]
-	public void InALadderMatchThePlayerClimbsTheLadderHeSetUpAndTheBriefcaseWinsIt()
-	{
-		StartAsReturningPlayer();
-		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1");
-		KnockOutAndSetUpTheLadderFromTheVersusScreen();
-		Assert.Equal(GameConstants.Winner.NONE, GameConstants.winner);
-		Assert.True(LevelManager.instance.ladder.activeSelf);
-		Assert.Equal("Great.", Shown("HUD").GetComponent<MarkerManager>().messages.text);
-
-		Tap("wait 20");
-		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
-		Assert.Equal(GameObject.FindGameObjectWithTag("ChairGrip").transform, TitleRewardController.instance.transform.parent);
-		Assert.True(LevelManager.instance.player.transform.position.y < 1f);
-	}
-
-	[Fact]
 	public void InALadderMatchTheWinningEnemyFetchesTheLadderAndClimbsToTheBriefcase()
 	{
 		StartAsReturningPlayer();
