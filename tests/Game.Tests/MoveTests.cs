@@ -119,15 +119,19 @@ public class MoveTests : Game
 		AiScript.instance.canAttack = true;
 		AiScript.instance.weaponChance = 1f;
 		EnemyAt(2f);
+		Transform chair = LevelManager.instance.pickupItems[0].transform;
 
 		Tap("wait 6");
-		Assert.True(GameConstants.enemyCanAttackWithWeapon || LevelManager.instance.aiSuccessHitsPerRound > 0);
+		Assert.True(GameConstants.enemyCanAttackWithWeapon);
+		Assert.Same(AiWeaponController._instance.chairGrip.transform, chair.parent);
+		float before = GameConstants.playerLife;
 		AiScript.instance.weaponChance = 0f;
 		LevelManager.instance.enemy.transform.position = LevelManager.instance.player.transform.position + new Vector3(1.5f, 0f, 0f);
 		Tap("wait 4");
 
-		Assert.True(GameConstants.playerLife < 100f);
-		Assert.Null(LevelManager.instance.pickupItems[0].transform.parent);
+		Assert.True(GameConstants.playerLife < before);
+		Assert.Null(chair.parent);
+		Assert.False(GameConstants.enemyCanAttackWithWeapon);
 	}
 
 	[Fact]
