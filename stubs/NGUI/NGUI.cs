@@ -5,7 +5,7 @@
  * returns a key's text from the table in Resources/Localization.txt (NGUI's CSV form: a header
  * "KEY,English,..." then a line a key), else the key; LoadAndSelect makes every live UILocalize
  * write its key's text into its label. TweenRotation turns its object from "from" to "to" over its
- * duration while enabled; TypewriterEffect counts its restarts.
+ * duration while enabled.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -99,12 +99,8 @@ public class TweenRotation : UITweener
 
 public class TypewriterEffect : MonoBehaviour
 {
-	public int restarts;
-
-	public void ResetToBeginning()
-	{
-		restarts++;
-	}
+	/// <summary>Types its label again from the start; here the label shows at once.</summary>
+	public void ResetToBeginning() { }
 }
 
 public class UILocalize : MonoBehaviour

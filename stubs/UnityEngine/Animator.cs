@@ -188,9 +188,6 @@ namespace UnityEngine
 			return floats.TryGetValue(name, out value) ? value : 0f;
 		}
 
-		public void SetInteger(string name, int value) { floats[name] = value; }
-		public int GetInteger(string name) { return (int)GetFloat(name); }
-
 		public void SetTrigger(string name)
 		{
 			if (IsState(name))

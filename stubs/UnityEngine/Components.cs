@@ -78,12 +78,6 @@ namespace UnityEngine
 			set { materials[0] = value; }
 		}
 
-		public Material sharedMaterial
-		{
-			get { return material; }
-			set { material = value; }
-		}
-
 		public Material[] materials
 		{
 			get
@@ -106,7 +100,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public Color backgroundColor { get; set; } = Color.black;
-		public float fieldOfView { get; set; } = 60f;
 
 		public static Camera main
 		{
@@ -132,15 +125,11 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool isPlaying { get; private set; }
-
-		/// <summary>The last clip played over the source with PlayOneShot.</summary>
-		public AudioClip lastOneShot { get; private set; }
 
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public enum WrapMode
@@ -363,17 +352,8 @@ namespace UnityEngine.Events
 {
 	public class UnityEvent
 	{
-		readonly List<Action> listeners = new List<Action>();
-
-		public void AddListener(Action call) { listeners.Add(call); }
-
-		public void Invoke()
-		{
-			foreach (Action call in listeners.ToArray())
-			{
-				call();
-			}
-		}
+		/// <summary>The listeners are wired in a scene; no scene here wires any.</summary>
+		public void Invoke() { }
 	}
 }
 

@@ -31,9 +31,6 @@ namespace UnityEngine
 		static int pendingScene = -1;
 		static long serials;
 
-		/// <summary>Echo each logged line to the console as it is written.</summary>
-		public static bool Echo;
-
 		/// <summary>The number of exceptions the scripts threw since the last Reset.</summary>
 		public static int Exceptions { get; private set; }
 
@@ -87,10 +84,6 @@ namespace UnityEngine
 		public static void Log(string line)
 		{
 			log.Add(line);
-			if (Echo)
-			{
-				Console.WriteLine(line);
-			}
 		}
 
 		/// <summary>The lines logged since the last call.</summary>
@@ -487,11 +480,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour target, string method)
 		{
 			invokes.RemoveAll(s => ReferenceEquals(s.target, target) && (method == null || s.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return invokes.Any(s => ReferenceEquals(s.target, target) && s.method == method);
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

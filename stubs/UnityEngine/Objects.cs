@@ -391,8 +391,6 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -405,7 +403,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(routine); }
@@ -442,7 +439,6 @@ namespace UnityEngine
 
 		public bool isDone { get { return done; } }
 		public float progress { get { return done ? 1f : 0.9f; } }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static float unscaledTime { get; private set; }
 		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static float timeSinceLevelLoad { get { return time - levelLoadedAt; } }
-		public static float fixedDeltaTime { get { return Engine.FrameStep; } }
 		public static int frameCount { get; private set; }
 
 		static float levelLoadedAt;
@@ -144,7 +143,6 @@ namespace UnityEngine
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Application
@@ -177,7 +175,6 @@ namespace UnityEngine
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
 		public static bool isPlaying { get { return true; } }
 		public static string loadedLevelName { get { return Engine.SceneName(Engine.ActiveScene); } }
-		public static int loadedLevel { get { return Engine.ActiveScene; } }
 
 		public static void LoadLevel(string name) { Engine.RequestScene(Engine.SceneIndex(name)); }
 
@@ -274,11 +271,6 @@ namespace UnityEngine
 			return Data.strings.TryGetValue(key, out value) ? value : defaultValue;
 		}
 
-		public static bool HasKey(string key)
-		{
-			return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key);
-		}
-
 		public static void DeleteKey(string key) { Forget(key); }
 
 		public static void DeleteAll()
@@ -316,7 +308,6 @@ namespace UnityEngine
 		static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
 
 		public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
-		public static string ToJson(object obj) { return JsonSerializer.Serialize(obj, obj.GetType(), options); }
 	}
 
 	public struct LayerMask

@@ -79,8 +79,6 @@ namespace UnityEngine
 
 		public Transform GetChild(int index) { return children[index]; }
 
-		public int GetSiblingIndex() { return parentValue == null ? 0 : parentValue.children.IndexOf(this); }
-
 		public Transform Find(string path)
 		{
 			Transform current = this;

@@ -1,5 +1,5 @@
 /*
- * Stand-in for Unity Analytics: an event is printed to the game's log and kept.
+ * Stand-in for Unity Analytics: an event is printed to the game's log.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -14,13 +14,9 @@ namespace UnityEngine.Analytics
 
 	public static class Analytics
 	{
-		/// <summary>The events sent, with their data.</summary>
-		public static readonly List<string> Sent = new List<string>();
-
 		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
 		{
 			string line = customEventName + " {" + string.Join(", ", eventData.Select(p => p.Key + ": " + p.Value)) + "}";
-			Sent.Add(line);
 			Debug.Log("[analytics] " + line);
 			return AnalyticsResult.Ok;
 		}
