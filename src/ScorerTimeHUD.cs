@@ -11,7 +11,7 @@ public class ScorerTimeHUD : MonoBehaviour {
 
 	void Update () {
 		timeMatch = timeMatch + (Time.deltaTime * TRANSFORM_TIME);
-		int intTimeMatch = (int)(timeMatch * 100);
+		int intTimeMatch = (int)(timeMatch * 50);
 		minutes = intTimeMatch / 6000;
 		seconds = (intTimeMatch % 6000)/100;
 		string timerText = string.Format("{0:00}:{1:00}",minutes,seconds);
