@@ -38,7 +38,7 @@ public class AdmobAdListener : MonoBehaviour
     
     AdRequest CreateAdRequest()
     {
-        if (!AdConstants.userConsentFunc())
+        if (AdConstants.userConsentFunc())
         {
             return new AdRequest.Builder().AddExtra("npa", "1").Build();
         }
