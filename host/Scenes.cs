@@ -129,15 +129,14 @@ public static class Scenes
 		briefcase.GetComponent<BoxCollider>().isTrigger = true;
 		briefcase.GetComponent<BoxCollider>().size = new Vector3(1.5f, 1f, 1.5f);
 		briefcase.transform.position = new Vector3(0f, 4.5f, 0f);
-		// the entrance starts first: it hides the fighters until the bell (the tutorial has none)
-		if (GameConstants.mode != GameConstants.GameMode.TUTORIAL)
-		{
-			Make("EntranceCamera", null, null, typeof(EntranceCamera));
-			WarmUpPlayersMenuManager warmUp = ((GameObject)Object.Instantiate(Prefab("Scenes/WarmUp"))).GetComponent<WarmUpPlayersMenuManager>();
-			warmUp.name = "WarmUp";
-			warmUp.entranceClips = new AudioClip[] { new AudioClip { name = "entrance 1" }, new AudioClip { name = "entrance 2" } };
-			Object.Instantiate(Prefab("Scenes/Entrance")).name = "EntrancePlayers";
-		}
+		// the entrance starts first: it hides the fighters until the bell
+		GameObject entranceCamera = Make("EntranceCamera", null, null, typeof(EntranceCamera));
+		WarmUpPlayersMenuManager warmUp = ((GameObject)Object.Instantiate(Prefab("Scenes/WarmUp"))).GetComponent<WarmUpPlayersMenuManager>();
+		warmUp.name = "WarmUp";
+		warmUp.entranceClips = new AudioClip[] { new AudioClip { name = "entrance 1" }, new AudioClip { name = "entrance 2" } };
+		GameObject entrancePlayers = (GameObject)Object.Instantiate(Prefab("Scenes/Entrance"));
+		entrancePlayers.name = "EntrancePlayers";
+		level.entrance = new GameObject[] { entranceCamera, warmUp.gameObject, entrancePlayers };
 
 		GameObject fighters = Make("Fighters", null, null);
 		level.playerManager = fighters;
@@ -181,16 +180,26 @@ public static class Scenes
 		SoundEffectManager sounds = Add<SoundEffectManager>("SoundEffectManager", "SoundEffectManager");
 		sounds.gameObject.AddComponent<AudioSource>();
 		sounds.deathSoundClip = new AudioClip[] { new AudioClip { name = "death" } };
-		GameObject hud = (GameObject)Object.Instantiate(Prefab("Scenes/HUD"));
-		hud.name = "HUD";
-		hud.transform.parent = fighters.transform;
-		if (GameConstants.mode == GameConstants.GameMode.TUTORIAL)
+		// the HUD, and the tutorial's HUD whose guide the HUD's taps report to; the match shows one
+		GameObject joystick = Make("Joystick", "Joystick", null);
+		foreach (bool tutorial in new[] { false, true })
 		{
-			// the tutorial's HUD guides the player: the HUD's taps report to it
-			hud.AddComponent<TutorialMenuManager>();
+			GameObject hud = (GameObject)Object.Instantiate(Prefab("Scenes/HUD"));
+			hud.name = "HUD";
+			hud.transform.parent = fighters.transform;
+			hud.GetComponent<HUDMenu>().joystick = joystick;
+			if (tutorial)
+			{
+				hud.SetActive(false);
+				hud.AddComponent<TutorialMenuManager>();
+				level.tutorialHud = hud;
+			}
+			else
+			{
+				level.hud = hud;
+			}
 		}
 		Make("MovementFocus", "MovementFocus", null, typeof(MovementCameraFocus));
-		hud.GetComponent<HUDMenu>().joystick = Make("Joystick", "Joystick", null);
 	}
 
 	/// <summary>The level map of the SmartLevelsMap plug-in (nothing in the game loads it).</summary>

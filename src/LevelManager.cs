@@ -38,6 +38,9 @@ public class LevelManager : MonoBehaviour {
 	public GameObject ladder;
 	public GameObject[] pickupItems;
 	public GameObject playerManager;
+	// the entrance before the bell, and the HUD; the tutorial has no entrance, and a HUD with its guide
+	public GameObject[] entrance;
+	public GameObject hud, tutorialHud;
 	public bool substitute;
 	public bool shouldMoveLeft, shouldMoveRight, shouldPlayPinAnimation;
 	public string matchResults = string.Empty;
@@ -65,6 +68,12 @@ public class LevelManager : MonoBehaviour {
 		GameConstants.clearAllValues ();
 		GameConstants.winner = GameConstants.Winner.NONE;
 		GameConstants.LoadAllGymValues ();
+		bool tutorial = GameConstants.mode == GameConstants.GameMode.TUTORIAL;
+		foreach (GameObject part in entrance) {
+			part.SetActive (!tutorial);
+		}
+		hud.SetActive (!tutorial);
+		tutorialHud.SetActive (tutorial);
 	}
 
 	// sent when the entrance is over
