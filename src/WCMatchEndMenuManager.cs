@@ -12,7 +12,6 @@ public class WCMatchEndMenuManager : MonoBehaviour
 {
 	public UILabel coinLabel;
 	public UILabel bonusLabel;
-	public GameObject nextMatchButton;
 	bool lostKnockout;
 
 	void Start () 
