@@ -241,7 +241,7 @@ public class LevelManager : MonoBehaviour {
 	public void Pin () {
 		shouldPlayPinAnimation = true;
 		shouldMoveRight = true;
-		EndMatch (pinWinner != GameConstants.Winner.NONE ? pinWinner : GameConstants.Winner.PLAYER, GameConstants.WinStatus.KNOCKOUT);
+		EndMatch (pinWinner, GameConstants.WinStatus.KNOCKOUT);
 	}
 
 	// the briefcase on the ladder was grabbed
