@@ -2,10 +2,10 @@
  * The enemy's brain and life. Once the fight has started it faces the player unless walking
  * elsewhere; low on life it tags in a fresher partner (walks to him, hands over, and the partner
  * walks back in with his own life); now and then it fetches a weapon and swings it; and once its
- * hits are enabled it strikes at
- * its own pace (faster with more quickness) whenever the player is within reach; a strike lands
- * unless the player guards, and its damage comes from the enemy's strength against the player's
- * defence. LoseLife takes the player's damage from GameConstants.enemyLife.
+ * hits are enabled it strikes at its own pace (faster with more quickness) whenever the player is
+ * within reach; a strike lands unless the player guards, and its damage comes from the enemy's
+ * strength against the player's defence. LoseLife takes the player's damage from
+ * GameConstants.enemyLife.
  */
 using UnityEngine;
 
