@@ -110,7 +110,7 @@ public class MatchEndMenuManager : MonoBehaviour
 			Instantiate(PrefabsContainer.instance.QuickMatchEndMenuManager);
 		if(GameConstants.mode == GameConstants.GameMode.MAP_MATCH || GameConstants.mode == GameConstants.GameMode.CLASHMODE)
 			Instantiate(PrefabsContainer.instance.QuickMatchEndMenuManager);
-		else if(GameConstants.mode == GameConstants.GameMode.TOURNAMENT)
+		else if(GameConstants.mode == GameConstants.GameMode.TOURNAMENT || GameConstants.mode == GameConstants.GameMode.SUDDEN_DEATH)
 			Instantiate(Resources.Load("SubMenus/KOMatchEndMenuManager"));
 		else if(GameConstants.mode == GameConstants.GameMode.WORLDCUP)
 			Instantiate(Resources.Load("SubMenus/WCMatchEndMenuManager"));

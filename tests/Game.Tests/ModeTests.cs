@@ -56,6 +56,26 @@ public class ModeTests : Game
 	}
 
 	[Fact]
+	public void AKnockoutFightWonOnPointsPaysAndLeadsToTheNext()
+	{
+		GameConstants.totTime = 5;
+		GameConstants.totRounds = 1;
+		StartAsReturningPlayer();
+		GameConstants.koUnlock(1);
+		Tap("click MainMenu careerButtonClicked", "wait 1", "click CareerMenu KnockOutButtonClicked", "wait 1", "click SuddenDeathTournament nextButtonClicked", "wait 1",
+			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+		QuietEnemy();
+		EnemyAt(1.5f);
+		Tap("click HUD Button_Jab_Cross", "wait 8", "click dialog closeDialogButtonClicked", "wait 1", "click RoundUpScoringMenu resumeButtonClicked", "wait 3", "click MatchSummary continueButtonClicked", "wait 1");
+		int before = GameConstants.getCoins();
+
+		Tap("click MatchEndMenu_Quick QuitMatchButtonClicked", "wait 1");
+		Assert.Equal(before + GameConstants.coinsToWinSuddenDeathMatch, GameConstants.getCoins());
+		Tap("click KOMatchEndMenuManager nextMatchButtonClicked", "wait 2");
+		Assert.Equal(2, GameConstants.suddenDeathMatchNumber);
+	}
+
+	[Fact]
 	public void TheEighthKnockoutWinLeadsToTheVictoryAndItsPrize()
 	{
 		StartAsReturningPlayer();
