@@ -13,6 +13,11 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
+		// the device is offline unless the player says it is online
+		if (args.Contains("--online"))
+		{
+			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		}
 		Start();
 		List<string> before = Report(new List<string>());
 		string line;
