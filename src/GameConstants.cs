@@ -532,7 +532,10 @@ public class GameConstants {
 
 	// a rewarded video watched to its end pays what the screen that asked for it offers
 	public static void PayRewardedVideo () {
-		if (rewardCurrentState == AdRewardStates.MapLevel) {
+		AdRewardStates requester = rewardCurrentState;
+		// a later video that no screen asks for (main menu, header) pays coins
+		rewardCurrentState = AdRewardStates.Insufficient;
+		if (requester == AdRewardStates.MapLevel) {
 			WatchVideo.instance.OnVideoComplete ();
 			return;
 		}

@@ -77,6 +77,20 @@ public class AdsAndStoreTests : Game
 	}
 
 	[Fact]
+	public void AfterAMapLevelsVideoTheMainMenusVideoPaysCoins()
+	{
+		StartAsReturningPlayer();
+		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		WatchVideo mapVideo = new GameObject("WatchVideo").AddComponent<WatchVideo>();
+		Tap("wait 0.5", "click WatchVideo OnMouseDown", "wait 0.5");
+		Assert.False(mapVideo.gameObject.activeSelf);
+
+		Tap("click MainMenu showRewardedVideo", "wait 0.5");
+
+		Assert.Equal(500 + GameConstants.rewardedVideoCoins, GameConstants.getCoins());
+	}
+
+	[Fact]
 	public void OfflineNoRewardedVideoIsOfferedAndNothingIsPaid()
 	{
 		StartAsReturningPlayer();
