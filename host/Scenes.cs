@@ -100,6 +100,10 @@ public static class Scenes
 		Header();
 		BackgroundMusicController music = Add<BackgroundMusicController>("BGMController", "BGMController");
 		music.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "menu music" };
+		// the wrestler that the editor dresses: a head for the hair, and a blank model of each wrestler
+		SetupMyPlayerScript menuWrestler = Add<SetupMyPlayerScript>("Player_Menu");
+		Make("Head", "PlayerHead", menuWrestler.gameObject);
+		menuWrestler.Players = Enumerable.Range(1, 20).Select(n => Make("Player_" + n, null, menuWrestler.gameObject)).ToArray();
 	}
 
 	/// <summary>The ring: the two fighters and their benches, the HUD, the entrance and the camera.</summary>

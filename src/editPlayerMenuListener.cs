@@ -1,8 +1,9 @@
 /*
  * The wrestler editor (Menus/PostCustomizationMenu): a tab for each part (hair, beard, moustache,
  * gloves, shorts, shoes, tattoo, skin), whose arrows page through the part's items; select wears the
- * item shown, paying its price from itemsPriceMenu the first time. The tab open now is static, so the
- * cameras and the wrestler's dressing follow it.
+ * item shown, paying its price from itemsPriceMenu the first time, and reloads the main menu, whose
+ * menu wrestler (SetupMyPlayerScript) wears it. The tab open now is static, so the cameras and the
+ * wrestler's dressing follow it.
  */
 using UnityEngine;
 
@@ -20,7 +21,6 @@ public class editPlayerMenuListener : MonoBehaviour {
 
 	void Start () {
 		MenuManager.state = MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU;
-		customMenuState = customPlayerMenuState.MAIN_CUSTOMMENU_STATE;
 	}
 
 	// a tab's button is named after its state (HAIR_MENU, ...)
@@ -94,6 +94,8 @@ public class editPlayerMenuListener : MonoBehaviour {
 		case customPlayerMenuState.SKIN_MENU: SetupMyPlayerScript.skinNo = item; break;
 		}
 		PlayerPrefs.Save ();
+		// the main menu comes back with the editor open on this tab, and the menu wrestler dressed for it
+		ControllerScript.LoadMainMenuScene ();
 	}
 
 	void showItem () {

@@ -109,10 +109,11 @@ public class MenuJobTests : Game
 		StartAsReturningPlayer();
 		Tap("click Header updateProfileButtonClicked", "wait 1", "click PlayerProfileMenu backButtonClicked", "wait 2", "click PlayerCustomizationMenu OpenPlayerEditMenu", "wait 1");
 
-		Tap("click PostCustomizationMenu tabClicked HAIR_MENU", "click PostCustomizationMenu nextButtonClicked", "click PostCustomizationMenu selectButtonClicked",
-			"click PostCustomizationMenu selectButtonClicked");
+		Tap("click PostCustomizationMenu tabClicked HAIR_MENU", "click PostCustomizationMenu nextButtonClicked", "click PostCustomizationMenu selectButtonClicked", "wait 2",
+			"click PostCustomizationMenu nextButtonClicked", "click PostCustomizationMenu selectButtonClicked", "wait 2");
 		Assert.Equal(500 - itemsPriceMenu.hairPrice[1], GameConstants.getCoins());
 		Assert.Equal("Hair_1", GameConstants.getHair());
+		Assert.Equal("Hair_1(Clone)", GameObject.FindGameObjectWithTag("PlayerHead").transform.GetChild(0).name);
 
 		GameConstants.updateCoins(150);
 		Tap("click PostCustomizationMenu tabClicked SKIN_MENU", "click PostCustomizationMenu previousButtonClicked", "click PostCustomizationMenu selectButtonClicked", "wait 0.5");
