@@ -54,6 +54,10 @@ public class playerCombat : MonoBehaviour {
 	}
 
 	public void CallAttack (int attackType) {
+		// a combo called from afar strikes on arrival: not once a fighter is down
+		if (!canAct) {
+			return;
+		}
 		currentState = myPlayerState.attack;
 		anim.Attack (attackType);
 		GameObject enemy = LevelManager.instance.enemy;

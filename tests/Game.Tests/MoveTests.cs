@@ -41,6 +41,22 @@ public class MoveTests : Game
 	}
 
 	[Fact]
+	public void AComboCalledFromAfarDoesNotStrikeOnceThePlayerIsDown()
+	{
+		StartTheFirstLevelsFight();
+		QuietEnemy();
+		EnemyAt(6f);
+		GameConstants.playerComboStamina = 100f;
+		Tap("wait 0.2", "click HUD AttackCombo");
+		GameConstants.playerLife = 0f;
+
+		Tap("wait 5");
+
+		Assert.Equal(GameConstants.Winner.AI, GameConstants.winner);
+		Assert.Equal(100f, GameConstants.enemyLife);
+	}
+
+	[Fact]
 	public void ATagInBringsThePartnerInWithHisOwnLifeAndEndsTheHandOver()
 	{
 		GameConstants.LevelPlayers[0] = 2;
