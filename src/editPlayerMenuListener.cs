@@ -54,7 +54,6 @@ public class editPlayerMenuListener : MonoBehaviour {
 			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
 		}
 		Wear ();
-		showItem ();
 	}
 
 	public void backButtonClicked () {
