@@ -193,6 +193,8 @@ public class LevelManager : MonoBehaviour {
 	// a fighter is down: the other walks over to pin him
 	void StartPin (int winner) {
 		pinWinner = winner;
+		// the knock-out ends the enemy's errand to a weapon, as the pin walk does
+		AiMovement._instance.shouldMoveTowardsWeapon = AiMovement._instance.moveToOrigin = false;
 		if (LadderMatch ()) {
 			StartClimb (winner);
 		} else if (winner == GameConstants.Winner.PLAYER) {

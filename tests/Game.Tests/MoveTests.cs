@@ -111,11 +111,15 @@ public class MoveTests : Game
 	}
 
 	[Fact]
-	public void AKnockedOutEnemyIsPinnedByThePlayerWhoWalksOverToHim()
+	public void AKnockedOutEnemyGivesUpHisWeaponFetchAndIsPinnedByThePlayerWhoWalksOverToHim()
 	{
 		StartTheFirstLevelsFight();
 		QuietEnemy();
 		EnemyAt(4f);
+		Tap("wait 1");
+		Transform chair = LevelManager.instance.pickupItems[0].transform;
+		AiMovement._instance.weaponTarget = chair;
+		AiMovement._instance.shouldMoveTowardsWeapon = true;
 
 		GameConstants.enemyLife = 0f;
 		Tap("wait 1");
@@ -125,6 +129,7 @@ public class MoveTests : Game
 		Assert.True(Vector3.Distance(LevelManager.instance.player.transform.position, LevelManager.instance.enemy.transform.position) <= 2.1f);
 		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
 		Assert.True(LevelManager.instance.shouldPlayPinAnimation);
+		Assert.NotSame(AiWeaponController._instance.chairGrip.transform, chair.parent);
 	}
 
 	[Fact]
@@ -151,7 +156,7 @@ public class MoveTests : Game
 	}
 
 	[Fact]
-	public void InALadderMatchTheWinningEnemyFetchesTheLadderAndClimbsToTheBriefcase()
+	public void InALadderMatchTheWinningEnemyLeavesHisWeaponFetchForTheLadderAndClimbsToTheBriefcase()
 	{
 		StartAsReturningPlayer();
 		Tap("click MainMenu clashModeButtonClicked", "wait 1", "click ClashModeMenu nextButtonClicked", "wait 1",
@@ -161,6 +166,7 @@ public class MoveTests : Game
 		EnemyAt(1.5f);
 		Tap("wait 20");
 		AiScript.instance.canAttack = true;
+		AiScript.instance.weaponChance = 1f;
 		GameConstants.playerLife = 1f;
 
 		Tap("wait 14");
