@@ -56,7 +56,7 @@ public class AdloadPlistJsonData : MonoBehaviour
         }
         else
         {
-            www = new WWW(androidLinkJson);
+            www = new WWW(Application.platform == RuntimePlatform.IPhonePlayer ? iosLinkJson : androidLinkJson);
             
             StartCoroutine(GetServerJson());
             AdConstants.timeWhenLastAdShowed =(int) Time.realtimeSinceStartup;
@@ -172,10 +172,13 @@ public class AdloadPlistJsonData : MonoBehaviour
     }
     void AssignAdsSpecs()
     {
-        AdConstants.adAfterPlay = System.Int32.Parse(adsObject.adAfterPlay);
-        AdConstants.timeToDelayAds = System.Int32.Parse(adsObject.TimetoDelayAdinSeconds);
-        AdConstants.shouldBannerShowInMatch = System.Int32.Parse(adsObject.shouldbanneradshowinmatch);
         int result;
+        if (Int32.TryParse(adsObject.adAfterPlay, out result))
+            AdConstants.adAfterPlay = result;
+        if (Int32.TryParse(adsObject.TimetoDelayAdinSeconds, out result))
+            AdConstants.timeToDelayAds = result;
+        if (Int32.TryParse(adsObject.shouldbanneradshowinmatch, out result))
+            AdConstants.shouldBannerShowInMatch = result;
         if (Int32.TryParse(adsObject.mainmenucount, out result) && result>=1)
         {
             AdConstants.mainmenucount = result;
@@ -233,7 +236,9 @@ public class AdloadPlistJsonData : MonoBehaviour
         AdConstants.onPlayingValues = adsObject.onPlaying;
         AdConstants.onRewardedValues = adsObject.onRewarded;
 
-        AdConstants.moreGamesPreferenceItem = System.Int32.Parse((adsObject.onMoreGames.ToCharArray())[0].ToString());
+        int result;
+        if (adsObject.onMoreGames.Length > 0 && Int32.TryParse((adsObject.onMoreGames.ToCharArray())[0].ToString(), out result))
+            AdConstants.moreGamesPreferenceItem = result;
        
     }
 

@@ -57,7 +57,7 @@ public static void UpdateAnalytics()
      {  
          
           MaximumLevelPlayed++;
-          saveMaximumLevelPlayed(MaximumLevelPlayed);
+          saveMaximumLevelPlayed(GameConstants.MapLevelNo);
         
          MaximumLevelPlayed=GameConstants.MapLevelNo;
          Analytics.CustomEvent("LevelNumber", new Dictionary<string, object>
@@ -69,7 +69,7 @@ public static void UpdateAnalytics()
      else if(GameConstants.MapLevelNo>initialMaximumLevelPlayed)
              {  
                 initialMaximumLevelPlayed++; 
-                saveinitialMaximumLevelPlayed(initialMaximumLevelPlayed);  
+                saveinitialMaximumLevelPlayed(GameConstants.MapLevelNo);  
                  
                
                  initialMaximumLevelPlayed=GameConstants.MapLevelNo;

@@ -40,7 +40,7 @@ public class GameStorage: MonoBehaviour {
 		if (File.Exists(Application.persistentDataPath +"/wcTeamInfo.dat")) {
 			BinaryFormatter binaryFormatter = new BinaryFormatter ();
 			binaryFormatter.Binder = new TeamListBinder ();
-			FileStream file = File.Open(Application.persistentDataPath + "/wcTeamInfo.dat", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/wcTeamInfo.dat", FileMode.Open);
 			GameConstants.wcPlayingTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
 			for (int i = 0; i < GameConstants.wcPlayingTeams.Count; i++) {
 				tournamentTeam temp = (tournamentTeam)GameConstants.wcPlayingTeams [i];
@@ -63,7 +63,7 @@ public class GameStorage: MonoBehaviour {
 		if (File.Exists (Application.persistentDataPath + "/wcSuper8TeamInfo.dat")) {
 			BinaryFormatter binaryFormatter = new BinaryFormatter ();
 			binaryFormatter.Binder = new TeamListBinder ();
-			FileStream file = File.Open (Application.persistentDataPath + "/wcSuper8TeamInfo.dat", FileMode.Open);
+			using FileStream file = File.Open (Application.persistentDataPath + "/wcSuper8TeamInfo.dat", FileMode.Open);
 			GameConstants.wcKOTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
 			for (int i = 0; i < GameConstants.wcKOTeams.Count; i++) {
 				tournamentTeam temp = (tournamentTeam)GameConstants.wcKOTeams [i];
@@ -86,7 +86,7 @@ public class GameStorage: MonoBehaviour {
 		if (File.Exists(Application.persistentDataPath +"/wcSFTeamInfo.dat")) {
 			BinaryFormatter binaryFormatter = new BinaryFormatter ();
 			binaryFormatter.Binder = new TeamListBinder ();
-			FileStream file = File.Open(Application.persistentDataPath + "/wcSFTeamInfo.dat", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/wcSFTeamInfo.dat", FileMode.Open);
 			GameConstants.wcSFTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
 			for (int i = 0; i < GameConstants.wcSFTeams.Count; i++) {
 				tournamentTeam temp = (tournamentTeam)GameConstants.wcSFTeams [i];
@@ -110,7 +110,7 @@ public class GameStorage: MonoBehaviour {
 		if (File.Exists(Application.persistentDataPath +"/wcfinalTeamInfo.dat")) {
 			BinaryFormatter binaryFormatter = new BinaryFormatter ();
 			binaryFormatter.Binder = new TeamListBinder ();
-			FileStream file = File.Open(Application.persistentDataPath + "/wcfinalTeamInfo.dat", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/wcfinalTeamInfo.dat", FileMode.Open);
 			GameConstants.wcFinalTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
 			for (int i = 0; i < GameConstants.wcFinalTeams.Count; i++) {
 				tournamentTeam temp = (tournamentTeam)GameConstants.wcFinalTeams [i];

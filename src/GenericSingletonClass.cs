@@ -33,7 +33,7 @@ public class GenericSingletonClass<T> : MonoBehaviour where T : Component
         {
             instance = this as T;
         }
-        else
+        else if (instance != this)
         {
             // The whole duplicate object is destroyed, so any other components on it go with it.
             Destroy(gameObject);

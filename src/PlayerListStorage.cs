@@ -41,7 +41,7 @@ public class PlayerListStorage : MonoBehaviour {
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new PlayerListBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/PlayerListInfo1.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/PlayerListInfo1.dat", FileMode.Open);
             // Replaces the shared list wholesale; a refused type makes the binder throw before
             // this assignment.
             ManagerConstants.teamPlayerList = (ArrayList)bf.Deserialize(file);

@@ -37,7 +37,7 @@ public class UnityAdListener : MonoBehaviour
             }
 		} else
 		{
-			Debug.LogWarning ("Unable to show ad. The ad placement zone {0} is not ready.");
+			Debug.LogWarning (string.Format ("Unable to show ad. The ad placement zone {0} is not ready.", AdConstants.unityVideoID));
 		}
 
         

@@ -36,4 +36,16 @@ public class StartTests : Game
 		Assert.Equal("w_12", header.ownFace2.spriteName);
 		Assert.False(GameObject.FindGameObjectWithTag("BGMController").GetComponent<AudioSource>().isPlaying);
 	}
+
+	[Fact]
+	public void AnAdSettingThatIsNoNumberKeepsItsDefaultAndTheLoadingScreenStillLeadsOn()
+	{
+		Engine.RegisterScene("boot", () => new GameObject("AdLoader").AddComponent<AdloadPlistJsonData>().jsonfile = new TextAsset("{ \"TimetoDelayAdinSeconds\": \"\", \"onMoreGames\": \"\" }"));
+		Engine.RegisterScene("MainMenuScene", () => new GameObject("MainMenu"));
+		Engine.LoadScene(0);
+		Engine.Run(5f);
+
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Assert.Equal(5f, AdConstants.timeToDelayAds);
+	}
 }
