@@ -1333,6 +1333,7 @@ public class ActionSwipeListener : MonoBehaviour
         else if (ClickManager.instance.DoubleClick())
         {
             attackDoublePunch();
+            CancelInvoke("leftEndClicked");
         }
         else if (ClickManager.instance.DoubleClick())
         {

@@ -126,7 +126,7 @@ public class AiAnimation : MonoBehaviour
     // NOTE: called on each frame, if the object is visible
     public void Update()
     {
-
+        animationState = animator.GetCurrentAnimatorStateInfo(0);
         if (death)
         {
             animator.SetFloat("BlendValue", deathBlendValue);
@@ -281,7 +281,7 @@ public class AiAnimation : MonoBehaviour
         {
             stopAnimation(currentAnimation);
             stopAnimation("dodge");
-            playAnimation("walking");
+            currentAnimation = "walking";
             animator.SetFloat("BlendValue", 1.0f);
             playAnimation(currentAnimation);
         }
@@ -447,7 +447,7 @@ public class AiAnimation : MonoBehaviour
         }
         impactType = hitType;
         if (!isDead)
-            StartCoroutine(ImpactAnimation());
+            impactCoroutine = StartCoroutine(ImpactAnimation());
     }
 
     public void StopImpact() {

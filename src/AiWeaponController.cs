@@ -41,6 +41,7 @@ public class AiWeaponController : MonoBehaviour
 	{
 		GameConstants.enemyIsWeaponTable = GameConstants.enemyAttackingWithWeapon = GameConstants.enemyWeaponEnabled = GameConstants.enemyCanAttackWithWeapon = false;
 		colliderThis = GetComponent<CharacterController>();
+		itemsContainer = PickupItemsContainer.instance.gameObject;
 	}
 
 	//called when animation is in the state 
@@ -151,6 +152,7 @@ public class AiWeaponController : MonoBehaviour
 		GameConstants.enemyWeaponEnabled = true;
 		pickupChair = tempCollided_GO.gameObject;
 		p_rbody = pickupChair.GetComponent<Rigidbody>();
+		p_collider = pickupChair.GetComponent<BoxCollider>();
 		p_rbody.isKinematic = true;
 		if (playerMovement._instance.distanceFromEnemy < 2.4f)
 		{
@@ -195,7 +197,7 @@ public class AiWeaponController : MonoBehaviour
 
 	void StopPickUp_Anim()
 	{
-		playerAnimation.Share.animator.SetBool("PickUp", false);
+		AiAnimation.Share.animator.SetBool("PickUp", false);
 	}
 
 	public void ThrowChair_sec() //called in animation as weapon leaves the hand in anti

@@ -8,7 +8,7 @@ public class AudienceContrler : MonoBehaviour {
 		Animation[] animations = this.gameObject.GetComponentsInChildren<Animation>();
 		foreach (Animation animation in animations)
 		{
-			string clip = names[Random.Range(0, 5)];
+			string clip = names[Random.Range(0, names.Length)];
 			animation.wrapMode = WrapMode.Loop;
 			animation.GetComponent<Animation>().CrossFade(clip);
 			animation[clip].time = Random.Range(0.0f,3f);

@@ -77,10 +77,9 @@ public class EntranceCamera : MonoBehaviour
                 target.gameObject.GetComponent<TweenRotation>().from = fromRotation;
                 target.gameObject.GetComponent<TweenRotation>().to = toRotation;
 
-                // Distance grows 0.5 and height 0.02 per frame and stops only on exact equality
-                // with Distance_2nd; for example, from 10 it reaches a Distance_2nd of 14 after
-                // eight frames.
-                if(distance != Distance_2nd)
+                // Distance grows 0.5 and height 0.02 per frame until it reaches Distance_2nd; for
+                // example, from 10 it reaches a Distance_2nd of 14 after eight frames.
+                if(distance < Distance_2nd)
                 {
                     distance += 0.5f;
                     height += 0.02f;
@@ -111,7 +110,7 @@ public class EntranceCamera : MonoBehaviour
 
                 enemyPlayer.gameObject.GetComponent<TweenRotation>().from = fromRotation;
                 enemyPlayer.gameObject.GetComponent<TweenRotation>().to = toRotation;
-                if (distance != Distance_2nd)
+                if (distance < Distance_2nd)
                 {
                     distance += 0.5f;
                     height += 0.02f;

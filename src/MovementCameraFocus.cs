@@ -21,7 +21,7 @@ public class MovementCameraFocus : MonoBehaviour {
 		if(hasPlayers && player != null && LevelManager.instance.currentPlayer.name.Equals("Player")){
 			this.transform.position = new Vector3(player.transform.position.x, player.transform.position.y,player.transform.position.z);
 		}
-		if (!playerMovement._instance.moving) {
+		if (player != null && !playerMovement._instance.moving) {
 			this.transform.rotation = Quaternion.Euler (0, player.transform.eulerAngles.y, 0);
 		}
 		

@@ -64,7 +64,7 @@ public class PlayerControlScript : MonoBehaviour
 		}
   }
 
-	void FixedUpdate ()
+	void Update ()
 	{
 		float h = Input.GetAxis("Horizontal");// setup h variable as our horizontal input axis
 		float v = Input.GetAxis("Vertical");

@@ -14,7 +14,7 @@ public class RaycasterScript : MonoBehaviour {
 	void Update () 
 	{
 	
-		int layerMask = minLayerMask<<maxLayerMask;
+		int layerMask = (1 << minLayerMask) | (1 << maxLayerMask);
 		if (GameConstants.winStatus == GameConstants.WinStatus.NONE
 		    && GameObject.FindGameObjectWithTag ("HUD") != null) {
 			if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, Mathf.Infinity, layerMask)) {

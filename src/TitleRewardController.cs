@@ -1,7 +1,7 @@
 /*
  * Holds the prize on top of the ladder and decides the round. Its trigger stays off until 30
- * seconds after StartedGame. The first fighter collider to touch it then picks the matching grip,
- * and timed Invoke calls attach the prize after 0.5 s, start the descent after 1 s and end the
+ * seconds after StartedGame. The first fighter collider to touch it turns it off, picks the matching
+ * grip, and timed Invoke calls attach the prize after 0.5 s, start the descent after 1 s and end the
  * round 3 s later. The grip found on touch is kept in chairGrip for the delayed AssignPosition.
  */
 using UnityEngine;
@@ -44,10 +44,13 @@ public class TitleRewardController : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
+        if (!thiscollider.enabled)
+            return;
         if(other.gameObject.tag == "PlayerCollider")
         {
-            // Kept in a field because AssignPosition reads it half a second later; another touch
-            // in between replaces it.
+            // Kept in a field because AssignPosition reads it half a second later; the collider
+            // is off from this touch on, so no other touch replaces it.
+            thiscollider.enabled = false;
             chairGrip = GameObject.FindGameObjectWithTag("ChairGrip");
 
              playerAnimation.Share.stopAnimation("Climb");
@@ -63,6 +66,7 @@ public class TitleRewardController : MonoBehaviour
 
         else if(other.gameObject.tag == "EnemyCollider")
         {
+            thiscollider.enabled = false;
             chairGrip = GameObject.FindGameObjectWithTag("EnemyChairGrip");
 
             AiAnimation.Share.animator.SetBool("Climb" , false);
@@ -78,8 +82,8 @@ public class TitleRewardController : MonoBehaviour
 
     void AssignPosition()
     {
-        // Reparents the prize to the winner's grip and snaps it there; disabling the collider
-        // stops a further touch from restarting the sequence.
+        // Reparents the prize to the winner's grip and snaps it there; the collider is already
+        // off since the touch.
         transform.parent = chairGrip.transform;
         transform.localPosition = Vector3.zero;
         GetComponent<BoxCollider>().enabled = false;

@@ -354,7 +354,7 @@ public class playerAnimation : MonoBehaviour {
 
         stopAnimation(currentAnimation);
         stopAnimation("dodge");
-        playAnimation("walking");
+        currentAnimation = "walking";
         animator.SetFloat("BlendValue", 1.0f);
         playAnimation(currentAnimation);
     }

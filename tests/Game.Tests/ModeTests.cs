@@ -198,6 +198,12 @@ public class ModeTests : Game
 		Assert.Equal(GameConstants.Winner.NONE, GameConstants.winner);
 		Assert.True(LevelManager.instance.ladder.activeSelf);
 		Assert.Equal("Great.", Shown("HUD").GetComponent<MarkerManager>().messages.text);
+		for (int i = 0; i < 200 && TitleRewardController.instance.chairGrip != GameObject.FindGameObjectWithTag("ChairGrip"); i++)
+		{
+			Tap("wait 0.1");
+		}
+		// the enemy reaches for the briefcase a moment after the player took it
+		GameObject.FindGameObjectWithTag("EnemyCollider").transform.position = TitleRewardController.instance.transform.position;
 		Tap("wait 20");
 		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
 		Assert.Equal(GameObject.FindGameObjectWithTag("ChairGrip").transform, TitleRewardController.instance.transform.parent);
