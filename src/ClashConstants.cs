@@ -53,6 +53,7 @@ public class ClashConstants : MonoBehaviour {
     {
         clashPlayingTeams.Clear();      //clear the players choosen for clash
         clashQuarterFinalTeams.Clear();
+        clashKOTeams.Clear();
         clashSFTeams.Clear();
         clashFinalTeams.Clear();            //clear final tournament teams
 
@@ -63,6 +64,7 @@ public class ClashConstants : MonoBehaviour {
         PlayerPrefs.SetInt("ClashModeStarted", 0);              //tournament lobby not started at all
         PlayerPrefs.SetInt("SelectedTop8", 0);
         PlayerPrefs.SetInt("SelectedTop4", 0);
+        PlayerPrefs.SetInt("SelectedTop1", 0);
 
         lastMatchWinbyMe = true;               //lastmatch winning team made to my team so i can choose the team in top 8
         clashSaveWinningTeam();

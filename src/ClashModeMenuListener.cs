@@ -186,9 +186,14 @@ public class ClashModeMenuListener : MonoBehaviour
             {
                 int newIndex = Random.Range(index, index + 2);
                 randomTop8Array1[i] = newIndex;
+                PlayerPrefs.SetInt("ClashTop8_" + i, newIndex);
                 index = index + 2;
             }
             PlayerPrefs.SetInt("SelectedTop8", 2);
+        }
+        for (int i = 1; i < randomTop8Array1.Length; i++)
+        {
+            randomTop8Array1[i] = PlayerPrefs.GetInt("ClashTop8_" + i, randomTop8Array1[i]);
         }
         for (int i = 0; i < 4; i++)
         {
@@ -197,7 +202,7 @@ public class ClashModeMenuListener : MonoBehaviour
                 qualifiers[i].transform.GetChild(j).gameObject.GetComponent<UISprite>().spriteName = "w_" + myTeams[randomTop8Array1[i], j];
                 qualifiers[i].transform.GetChild(j).gameObject.GetComponent<UISprite>().color = Color.white;
             }
-            if (ClashConstants.lastMatchWinbyMe)
+            if (ClashConstants.lastMatchWinbyMe || ClashConstants.matchNumber > 1)
             {
                 for (int j = 0; j < GameConstants.TotalPlayers; j++)
                 {
@@ -228,9 +233,14 @@ public class ClashModeMenuListener : MonoBehaviour
             {
                 int newIndex = Random.Range(index, index + 2);
                 randomTop4Array1[i] = randomTop8Array1[newIndex];
+                PlayerPrefs.SetInt("ClashTop4_" + i, randomTop4Array1[i]);
                 index = index + 2;
             }
             PlayerPrefs.SetInt("SelectedTop4", 2);
+        }
+        for (int i = 1; i < randomTop4Array1.Length; i++)
+        {
+            randomTop4Array1[i] = PlayerPrefs.GetInt("ClashTop4_" + i, randomTop4Array1[i]);
         }
         for (int i = 0; i < 4; i++)
         {
@@ -239,7 +249,7 @@ public class ClashModeMenuListener : MonoBehaviour
                 semiFinalist[i].transform.GetChild(j).gameObject.GetComponent<UISprite>().spriteName = "w_" + myTeams[randomTop4Array1[i], j];
                 semiFinalist[i].transform.GetChild(j).gameObject.GetComponent<UISprite>().color = Color.white;
             }
-            if (ClashConstants.lastMatchWinbyMe)
+            if (ClashConstants.lastMatchWinbyMe || ClashConstants.matchNumber > 2)
             {
                 for (int j = 0; j < GameConstants.TotalPlayers; j++)
                 {
@@ -271,9 +281,14 @@ public class ClashModeMenuListener : MonoBehaviour
             {
                 int newIndex = Random.Range(index, index + 2);
                 randomTop4Array1[i] = randomTop8Array1[newIndex];
+                PlayerPrefs.SetInt("ClashTop4_" + i, randomTop4Array1[i]);
                 index = index + 2;
             }
             PlayerPrefs.SetInt("SelectedTop4", 2);
+        }
+        for (int i = 1; i < randomTop4Array1.Length; i++)
+        {
+            randomTop4Array1[i] = PlayerPrefs.GetInt("ClashTop4_" + i, randomTop4Array1[i]);
         }
         if (PlayerPrefs.GetInt("SelectedTop1") != 2)
         {
@@ -284,8 +299,10 @@ public class ClashModeMenuListener : MonoBehaviour
                 finalist = randomTop4Array1[newIndex];
                 index = index + 2;
             }
+            PlayerPrefs.SetInt("ClashFinalist", finalist);
             PlayerPrefs.SetInt("SelectedTop1", 2);
         }
+        finalist = PlayerPrefs.GetInt("ClashFinalist", finalist);
         for (int i = 0; i < 2; i++)
         {
             for (int j = 0; j < GameConstants.TotalPlayers; j++)
@@ -293,7 +310,7 @@ public class ClashModeMenuListener : MonoBehaviour
                 Finalist[i].transform.GetChild(j).gameObject.GetComponent<UISprite>().spriteName = "w_" + myTeams[finalist, j];
                 Finalist[i].transform.GetChild(j).gameObject.GetComponent<UISprite>().color = Color.white;
             }
-            if (ClashConstants.lastMatchWinbyMe)
+            if (ClashConstants.lastMatchWinbyMe || ClashConstants.matchNumber > 3)
             {
                 for (int j = 0; j < GameConstants.TotalPlayers; j++)
                 {
@@ -310,7 +327,7 @@ public class ClashModeMenuListener : MonoBehaviour
         }
         for (int j = 0; j < GameConstants.TotalPlayers; j++)
         {
-            GameConstants.SetSelectedEnemy(j, myTeams[14, j] - 1);
+            GameConstants.SetSelectedEnemy(j, myTeams[finalist, j] - 1);
         }
         ClashConstants.clashSavetournamentStaticVariablesValue();
     }

@@ -70,7 +70,7 @@ public class TorunametManagerScript : MonoBehaviour
         // if the team are not in arraylist, add that team in arrayList
         // this is necessary because when player replay game, the stack will not grown up, it will over-write the pervious value
         // we want to check the item selected is not already picked up
-        if (!arrayOfTeams.Contains(teamAvailable) && !teamAvailable.Equals(ControllerScript.team1))
+        if (!arrayOfTeams.Contains(teamAvailable) && item != ControllerScript.team1)
         {
             arrayOfTeams.Add(teamAvailable);
             ControllerScript.team2 = item;

@@ -246,7 +246,7 @@ public class wcGroupStage : MainMenuListener
             #endregion
 		} else {
             #region group stage middle loader
-            for (int i = 1; i < 4; i++) {
+            for (int i = 0; i < 4; i++) {
 				tournamentTeam teams = (tournamentTeam) tournament1.wcTeams[i];
 				GameConstants.OpponentPlayerName = teams.PlayerName;
 				GameConstants.OpponentTeamName = teams.name;

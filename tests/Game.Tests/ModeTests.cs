@@ -189,6 +189,20 @@ public class ModeTests : Game
 		Assert.Equal(500, GameConstants.getCoins());
 	}
 
+	static ClashModeMenuListener ReopenTheClashMenu()
+	{
+		MenuManager.state = MenuManager.MenuState.CLASH_MENU;
+		ControllerScript.LoadMainMenuScene();
+		Tap("wait 2");
+		return Shown("ClashModeMenu").GetComponent<ClashModeMenuListener>();
+	}
+
+	/// <summary>The first wrestler's face in each slot of a bracket row.</summary>
+	static string[] Sprites(GameObject[] row)
+	{
+		return System.Array.ConvertAll(row, slot => slot.transform.GetChild(0).GetComponent<UISprite>().spriteName);
+	}
+
 	[Fact]
 	public void TheClashBracketAdvancesWithEachWinAndNamesTheWinnerAfterTheFourthFight()
 	{
@@ -216,13 +230,18 @@ public class ModeTests : Game
 		ClashModeMenuListener clash = Shown("ClashModeMenu").GetComponent<ClashModeMenuListener>();
 		Assert.Equal("w_" + GameConstants.GetSelectedPlayer(0), clash.semiFinalist[0].transform.GetChild(0).GetComponent<UISprite>().spriteName);
 		Assert.Equal("", clash.WinnerLabel.text);
+		string[] drawn = Sprites(clash.qualifiers);
+
+		// the final: the bracket drawn so far stays, and the finalist shown is the one met, each time the menu opens
+		ClashConstants.winClashMatch();
+		clash = ReopenTheClashMenu();
+		Assert.Equal(drawn, Sprites(clash.qualifiers));
+		string finalist = Sprites(clash.Finalist)[1];
+		Assert.Equal(finalist, "w_" + (GameConstants.GetSelectedEnemy(0) + 1));
+		Assert.Equal(finalist, Sprites(ReopenTheClashMenu().Finalist)[1]);
 
 		ClashConstants.winClashMatch();
-		ClashConstants.winClashMatch();
-		MenuManager.state = MenuManager.MenuState.CLASH_MENU;
-		ControllerScript.LoadMainMenuScene();
-		Tap("wait 2");
-		Assert.Equal("YOU", Shown("ClashModeMenu").GetComponent<ClashModeMenuListener>().WinnerLabel.text);
+		Assert.Equal("YOU", ReopenTheClashMenu().WinnerLabel.text);
 		Tap("click ClashModeMenu backBtn", "wait 1");
 		Assert.Equal(0, ClashConstants.totalMatchesPlayed());
 	}
