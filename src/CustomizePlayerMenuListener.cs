@@ -133,6 +133,9 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 
 	public void nextButtonClicked()
 	{	        
+		// save selected body and gloves
+		GameConstants.setSelectedBody(selectedBodyNumber);
+		GameConstants.setSelectedGloves(selectedGlovesNumber);
 		if(GameConstants.mode == GameConstants.GameMode.VERSUS)
 		{
 			Instantiate(Resources.Load("Menus/VersusMenu"));

@@ -87,7 +87,7 @@ public class EpisodeMenuListener : MonoBehaviour
 				break;
 				
 			case 4:
-				state = EpisodeMenuListener.difficultyLevel.HARD;
+				state = EpisodeMenuListener.difficultyLevel.HELL;
 				break;
 				
 			case 5:

@@ -16,7 +16,7 @@ public class KOMatchEndMenuListener : MonoBehaviour
 	private bool showAd=false;
 	public UISlider adProgressBar;
 
-    void Awakes()
+    void Awake()
     {
 		adProgressBar.value = 0;
     }

@@ -16,7 +16,7 @@ public class ObjectColor : MonoBehaviour
         mats = GetComponent<Renderer>().materials;
         // x is static, so every ObjectColor recolors the same material slot.
         mats[x].color = color;
-        GetComponent<Renderer>().material = mats[x];
+        GetComponent<Renderer>().materials = mats;
     }
 
     void OnGetColor(ColorPicker picker)

@@ -188,8 +188,6 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	}	
 	               
 	public void BackButtonClicked() {
-		MenuManager.subState = MenuManager.SubMenuState.CUSTOM_PLAYER;
-		
 		if(MenuManager.subState == MenuManager.SubMenuState.CUSTOM_PLAYER) {
 			Instantiate(PrefabsContainer.instance.VersusMenuPrefab);
 			Destroy(transform.root.gameObject);

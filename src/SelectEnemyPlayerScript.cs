@@ -92,7 +92,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
             PlayerChangeButtons.SetActive(false);
             team2Name.text = ControllerScript.getPlayerNameInt(GameConstants.MapLevelNo);
 
-            RankLabel.text = " " + GameConstants.GetSelectedEnemy(0);
+            RankLabel.text = "" + GameConstants.MapLevelNo;
             team2Flag.spriteName = ControllerScript.getTeamNameInt(GameConstants.GetSelectedEnemy(0));
 
         }
@@ -114,7 +114,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
         }
 
         team1Name.text = GameConstants.getPlayerName();
-        team1Flag.spriteName = ControllerScript.getTeamNameInt(GameConstants.GetSelectedEnemy(0));
+        team1Flag.spriteName = ControllerScript.getTeamNameInt(ControllerScript.team1);
         playerEffects();
 
     }

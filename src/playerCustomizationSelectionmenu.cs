@@ -64,8 +64,8 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 
 
 
-			playerNationality.spriteName = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
 			GameConstants.loadMySelectedTeam();
+			playerNationality.spriteName = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
 			ControllerScript.team1 = GameConstants.mySelectedTeam;
 
 
@@ -347,7 +347,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		GameConstants.SetSecondaryPlayer (secPlayerIndex + 1);
 		
 		if (GameConstants.IsPlayerUnlocked (secPlayerIndex + 1)) {
-			PlayerPrefsMapProgressManager.PlayerNumber = GameConstants.GetSecondaryPlayer();
+			PlayerPrefsMapProgressManager.PlayerNumber = GameConstants.GetSelectedPlayer();
 			buyButton[1].SetActive(false);
 		} else {
 			
@@ -420,7 +420,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 	
 	public void sliderPlayerSelection(){
 		Debug.Log (playerIndex);
-		if (playerIndex < 10) {
+		if (playerIndex < 9) {
 			playerIndex++;
 		} else {
 			playerIndex = 0;

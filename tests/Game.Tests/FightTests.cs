@@ -56,7 +56,11 @@ public class FightTests : Game
 
 		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
 		Assert.Equal(GameConstants.WinStatus.KNOCKOUT, GameConstants.winStatus);
-		Assert.Equal("result: win", Shown("MatchEndMenu_KO").GetComponent<KOMatchEndMenuListener>().results.text);
+		KOMatchEndMenuListener result = Shown("MatchEndMenu_KO").GetComponent<KOMatchEndMenuListener>();
+		Assert.Equal("result: win", result.results.text);
+		Assert.False(result.continueButton.activeSelf);
+		Tap("wait 2.5");
+		Assert.True(result.continueButton.activeSelf);
 		Assert.True(GameConstants.isItemUnlocked("1_Level_2"));
 
 		Tap("click MatchEndMenu_KO QuitMatchButtonClicked", "wait 1");

@@ -23,6 +23,12 @@ public class MenuJobTests : Game
 		GameConstants.loadMySelectedTeam();
 		Assert.Equal(30, GameConstants.mySelectedTeam);
 		Assert.Equal("Nicaragua", ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam));
+
+		// the versus screen of a map level shows the player's own flag and the level
+		Tap("click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1", "click MapMenu OpenLevel 1", "wait 1");
+		SelectEnemyPlayerScript versus = Shown("VersusMenu3d").GetComponent<SelectEnemyPlayerScript>();
+		Assert.Equal("Nicaragua", versus.team1Flag.spriteName);
+		Assert.Equal("1", versus.RankLabel.text);
 	}
 
 	[Fact]
@@ -30,6 +36,9 @@ public class MenuJobTests : Game
 	{
 		StartAsReturningPlayer();
 		Tap("click Header updateProfileButtonClicked", "wait 1", "click PlayerProfileMenu backButtonClicked", "wait 2");
+
+		Tap("click PlayerCustomizationMenu SelectMyPlayer 9", "click PlayerCustomizationMenu sliderPlayerSelection");
+		Assert.Equal(1, GameConstants.GetSelectedPlayer());
 
 		Tap("click PlayerCustomizationMenu SelectMyPlayer 5");
 		Assert.Equal(6, GameConstants.GetSelectedPlayer());
