@@ -286,10 +286,6 @@ public class ClashModeMenuListener : MonoBehaviour
             }
             PlayerPrefs.SetInt("SelectedTop4", 2);
         }
-        for (int i = 1; i < randomTop4Array1.Length; i++)
-        {
-            randomTop4Array1[i] = PlayerPrefs.GetInt("ClashTop4_" + i, randomTop4Array1[i]);
-        }
         if (PlayerPrefs.GetInt("SelectedTop1") != 2)
         {
             int index = 2;
