@@ -25,7 +25,7 @@ public class MenuJobTests : Game
 		Assert.Equal("Nicaragua", ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam));
 
 		// the versus screen of a map level shows the player's own flag and the level
-		Tap("click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1", "click MapMenu OpenLevel 1", "wait 1");
+		OpenTheFirstLevel();
 		SelectEnemyPlayerScript versus = Shown("VersusMenu3d").GetComponent<SelectEnemyPlayerScript>();
 		Assert.Equal("Nicaragua", versus.team1Flag.spriteName);
 		Assert.Equal("1", versus.RankLabel.text);

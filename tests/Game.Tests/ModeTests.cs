@@ -228,7 +228,7 @@ public class ModeTests : Game
 		ClashConstants.winClashMatch();
 		Tap("click PlayerLineUpMenu backButtonClicked", "wait 1", "click MainMenu clashModeButtonClicked", "wait 1");
 		ClashModeMenuListener clash = Shown("ClashModeMenu").GetComponent<ClashModeMenuListener>();
-		Assert.Equal("w_" + GameConstants.GetSelectedPlayer(0), clash.semiFinalist[0].transform.GetChild(0).GetComponent<UISprite>().spriteName);
+		Assert.Equal("w_" + GameConstants.GetSelectedPlayer(0), Sprites(clash.semiFinalist)[0]);
 		Assert.Equal("", clash.WinnerLabel.text);
 		string[] drawn = Sprites(clash.qualifiers);
 

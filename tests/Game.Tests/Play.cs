@@ -125,12 +125,18 @@ public abstract class Game : Play
 		Program.Start();
 	}
 
+	/// <summary>From the main menu through the first episode's map to the first level's versus screen.</summary>
+	protected static void OpenTheFirstLevel()
+	{
+		Tap("click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1", "click MapMenu OpenLevel 1", "wait 1");
+	}
+
 	/// <summary>From the main menu to the bell of the first level's fight, past its entrance.</summary>
 	protected static void StartTheFirstLevelsFight()
 	{
 		StartAsReturningPlayer();
-		Tap("click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1", "click MapMenu OpenLevel 1", "wait 1",
-			"click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
+		OpenTheFirstLevel();
+		Tap("click VersusMenu3d startMatchButtonClicked", "wait 1", "click WarmUp startMatchButtonClicked", "wait 1");
 	}
 
 	/// <summary>From the versus screen to a knock-out won at once, up to the result menu.</summary>

@@ -36,8 +36,8 @@ public class SightAndSoundTests : Game
 	public void TheEntranceCameraPullsBackToItsSecondDistanceAndNoFurther()
 	{
 		StartAsReturningPlayer();
-		Tap("click MainMenu LevelsButtonClicked", "wait 2", "click EpisodeMenu openMapWidget 1", "wait 1", "click MapMenu OpenLevel 1", "wait 1",
-			"click VersusMenu3d startMatchButtonClicked", "wait 1");
+		OpenTheFirstLevel();
+		Tap("click VersusMenu3d startMatchButtonClicked", "wait 1");
 		EntranceCamera.instance.Distance_2nd = 12.2f;
 
 		Tap("wait 12");
