@@ -28,11 +28,11 @@ public class WatchVideo : MonoBehaviour
 	{
 		Debug.Log("Watch video button clicked");
 		GameConstants.rewardCurrentState = GameConstants.AdRewardStates.MapLevel;
-		GameObject gameObject = GameObject.FindGameObjectWithTag("UI");
-		if ((bool)gameObject)
+		GameObject ui = GameObject.FindGameObjectWithTag("UI");
+		if (ui)
 		{
 			AdConstants.currentState = AdConstants.States.OnRewarded;
-			gameObject.GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 	}
 
@@ -40,7 +40,7 @@ public class WatchVideo : MonoBehaviour
 	{
 		Debug.Log("Video completed: Unlock Level");
 		LevelsMap.CompleteLevel(currentLevelNumber, 3);
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	public static void CheckUnlockedLevel()
