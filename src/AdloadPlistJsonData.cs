@@ -132,7 +132,6 @@ public class AdloadPlistJsonData : MonoBehaviour
 
     private void loadfromJson(string json)
     {
-        adsObject = new Ads();
         adsObject = JsonUtility.FromJson<Ads>(json);
         KeysAssignment();
         
@@ -159,7 +158,7 @@ public class AdloadPlistJsonData : MonoBehaviour
 
     void PreGameDialogs()
     {
-        GameObject dialogs = Instantiate(Resources.Load("AdController")) as GameObject;
+        Instantiate(Resources.Load("AdController"));
         loadingCanvas.SetActive(false);
         SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().buildIndex + 1);
     }

@@ -80,25 +80,25 @@ public class AdtestingButtons : MonoBehaviour
             adcontrol.ShowAd(12);
         }
 
-        Rect eightRight = new Rect(RIGHT, (float).40f * Screen.height, width, height / 2);
+        Rect eightRight = new Rect(RIGHT, .40f * Screen.height, width, height / 2);
         if (GUI.Button(eightRight, "MainMenu"))
         {
             AdConstants.currentState = AdConstants.States.OnMainMenu;
             adcontrol.ChangeState();
         }
-        Rect nineRight = new Rect(RIGHT, (float).50f * Screen.height, width, height / 2);
+        Rect nineRight = new Rect(RIGHT, .50f * Screen.height, width, height / 2);
         if (GUI.Button(nineRight, "PauseMenu"))
         {
             AdConstants.currentState = AdConstants.States.OnPause;
             adcontrol.ChangeState();
         }
-        Rect tenRight = new Rect(RIGHT, (float).60f * Screen.height, width, height / 2);
+        Rect tenRight = new Rect(RIGHT, .60f * Screen.height, width, height / 2);
         if (GUI.Button(tenRight, "GameOver"))
         {
             AdConstants.currentState = AdConstants.States.OnGameOver;
             adcontrol.ChangeState();
         }
-        Rect elevenRight = new Rect(RIGHT, (float).70f * Screen.height, width, height / 2);
+        Rect elevenRight = new Rect(RIGHT, .70f * Screen.height, width, height / 2);
         if (GUI.Button(elevenRight, "Rewarded"))
         {
             AdConstants.currentState = AdConstants.States.OnRewarded;

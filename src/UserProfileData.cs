@@ -131,7 +131,7 @@ public class UserProfileData : MonoBehaviour {
 			{
 				if(MenuManager.state == MenuManager.MenuState.MAIN_MENU)
 				{
-					GameObject menu = Instantiate(PrefabsContainer.instance.MainMenuPrefab) as GameObject;
+					Instantiate(PrefabsContainer.instance.MainMenuPrefab);
 					Destroy(transform.root.gameObject);
 					
 
