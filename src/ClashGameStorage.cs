@@ -23,11 +23,6 @@ public class ClashGameStorage : MonoBehaviour {
         BinaryFormatter bf = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + "/clashTeamInfo.dat");
 
-        for (int i = 0; i < ClashConstants.clashPlayingTeams.Count; i++)
-        {
-            tournamentTeam temp = (tournamentTeam)(ClashConstants.clashPlayingTeams[i]); //loading each and every team
-        }
-
         bf.Serialize(file, clashTeams);
         file.Close();
     }
@@ -42,28 +37,18 @@ public class ClashGameStorage : MonoBehaviour {
 
             ClashConstants.clashPlayingTeams = (System.Collections.ArrayList)bf.Deserialize(file);
 
-
-            for (int i = 0; i < ClashConstants.clashPlayingTeams.Count; i++)
-            {
-                tournamentTeam temp = (tournamentTeam)(ClashConstants.clashPlayingTeams[i]); //loading each and every team
-            }
             file.Close();
         }
     }
 
 
 
-    public static void clashS16Save(System.Collections.ArrayList clashSuper8Teams)
+    public static void clashS16Save(System.Collections.ArrayList clashSuper16Teams)
     {
         BinaryFormatter bf = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + "/clashSuper16TeamInfo.dat");
 
-        for (int i = 0; i < ClashConstants.clashQuarterFinalTeams.Count; i++)
-        {
-            tournamentTeam temp = (tournamentTeam)(ClashConstants.clashQuarterFinalTeams[i]); //loading each and every team
-        }
-
-        bf.Serialize(file, clashSuper8Teams);
+        bf.Serialize(file, clashSuper16Teams);
         file.Close();
     }
 
@@ -76,11 +61,6 @@ public class ClashGameStorage : MonoBehaviour {
 
             ClashConstants.clashQuarterFinalTeams = (System.Collections.ArrayList)bf.Deserialize(file);
 
-
-            for (int i = 0; i < ClashConstants.clashQuarterFinalTeams.Count; i++)
-            {
-                tournamentTeam temp = (tournamentTeam)(ClashConstants.clashQuarterFinalTeams[i]); //loading each and every team
-            }
             file.Close();
         }
     }
@@ -92,11 +72,6 @@ public class ClashGameStorage : MonoBehaviour {
     {
         BinaryFormatter bf = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + "/clashSuper8TeamInfo.dat");
-
-        for (int i = 0; i < ClashConstants.clashKOTeams.Count; i++)
-        {
-            tournamentTeam temp = (tournamentTeam)(ClashConstants.clashKOTeams[i]); //loading each and every team
-        }
 
         bf.Serialize(file, clashSuper8Teams);
         file.Close();
@@ -111,11 +86,6 @@ public class ClashGameStorage : MonoBehaviour {
 
             ClashConstants.clashKOTeams = (System.Collections.ArrayList)bf.Deserialize(file);
 
-
-            for (int i = 0; i < ClashConstants.clashKOTeams.Count; i++)
-            {
-                tournamentTeam temp = (tournamentTeam)(ClashConstants.clashKOTeams[i]); //loading each and every team
-            }
             file.Close();
         }
     }
@@ -124,11 +94,6 @@ public class ClashGameStorage : MonoBehaviour {
     {
         BinaryFormatter bf = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + "/clashSFTeamInfo.dat");
-
-        for (int i = 0; i < ClashConstants.clashSFTeams.Count; i++)
-        {
-            tournamentTeam temp = (tournamentTeam)(ClashConstants.clashSFTeams[i]); //loading each and every team
-        }
 
         bf.Serialize(file, clashSFTeams);
         file.Close();
@@ -143,11 +108,6 @@ public class ClashGameStorage : MonoBehaviour {
 
             ClashConstants.clashSFTeams = (System.Collections.ArrayList)bf.Deserialize(file);
 
-
-            for (int i = 0; i < ClashConstants.clashSFTeams.Count; i++)
-            {
-                tournamentTeam temp = (tournamentTeam)(ClashConstants.clashSFTeams[i]); //loading each and every team
-            }
             file.Close();
         }
     }
@@ -158,11 +118,6 @@ public class ClashGameStorage : MonoBehaviour {
     {
         BinaryFormatter bf = new BinaryFormatter();
         FileStream file = File.Create(Application.persistentDataPath + "/clashfinalTeamInfo.dat");
-
-        for (int i = 0; i < ClashConstants.clashFinalTeams.Count; i++)
-        {
-            tournamentTeam temp = (tournamentTeam)(ClashConstants.clashFinalTeams[i]); //loading each and every team
-        }
 
         bf.Serialize(file, clashFinalTeams);
         file.Close();
@@ -177,11 +132,6 @@ public class ClashGameStorage : MonoBehaviour {
 
             ClashConstants.clashFinalTeams = (System.Collections.ArrayList)bf.Deserialize(file);
 
-
-            for (int i = 0; i < ClashConstants.clashFinalTeams.Count; i++)
-            {
-                tournamentTeam temp = (tournamentTeam)(ClashConstants.clashFinalTeams[i]); //loading each and every team
-            }
             file.Close();
         }
     }

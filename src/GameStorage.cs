@@ -30,9 +30,6 @@ public class GameStorage: MonoBehaviour {
 	public static void wcSave(System.Collections.ArrayList wcTeams){
 		BinaryFormatter binaryFormatter = new BinaryFormatter ();
 		FileStream file = File.Create (Application.persistentDataPath + "/wcTeamInfo.dat");
-		for (int i = 0; i < GameConstants.wcPlayingTeams.Count; i++) {
-			tournamentTeam temp = (tournamentTeam)GameConstants.wcPlayingTeams [i];
-		}
 		binaryFormatter.Serialize (file, wcTeams);
 		file.Close();
 	}
@@ -42,9 +39,6 @@ public class GameStorage: MonoBehaviour {
 			binaryFormatter.Binder = new TeamListBinder ();
 			using FileStream file = File.Open(Application.persistentDataPath + "/wcTeamInfo.dat", FileMode.Open);
 			GameConstants.wcPlayingTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
-			for (int i = 0; i < GameConstants.wcPlayingTeams.Count; i++) {
-				tournamentTeam temp = (tournamentTeam)GameConstants.wcPlayingTeams [i];
-			}
 			file.Close();
 		}
 	}
@@ -53,9 +47,6 @@ public class GameStorage: MonoBehaviour {
 	public static void wcS8Save(System.Collections.ArrayList wcSuper8Teams){
 		BinaryFormatter binaryFormatter = new BinaryFormatter ();
 		FileStream file = File.Create (Application.persistentDataPath + "/wcSuper8TeamInfo.dat");
-		for (int i = 0; i < GameConstants.wcKOTeams.Count; i++) {
-			tournamentTeam temp = (tournamentTeam)GameConstants.wcKOTeams [i];
-		}
 		binaryFormatter.Serialize (file, wcSuper8Teams);
 		file.Close();
 	}
@@ -65,9 +56,6 @@ public class GameStorage: MonoBehaviour {
 			binaryFormatter.Binder = new TeamListBinder ();
 			using FileStream file = File.Open (Application.persistentDataPath + "/wcSuper8TeamInfo.dat", FileMode.Open);
 			GameConstants.wcKOTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
-			for (int i = 0; i < GameConstants.wcKOTeams.Count; i++) {
-				tournamentTeam temp = (tournamentTeam)GameConstants.wcKOTeams [i];
-			}
 			file.Close();
 		}
 	}
@@ -76,9 +64,6 @@ public class GameStorage: MonoBehaviour {
 	public static void wcS4Save(System.Collections.ArrayList wcSFTeams){
 		BinaryFormatter binaryFormatter = new BinaryFormatter ();
 		FileStream file = File.Create (Application.persistentDataPath + "/wcSFTeamInfo.dat");
-		for (int i = 0; i < GameConstants.wcSFTeams.Count; i++) {
-			tournamentTeam temp = (tournamentTeam)GameConstants.wcSFTeams [i];
-		}
 		binaryFormatter.Serialize (file, wcSFTeams);
 		file.Close();
 	}
@@ -88,9 +73,6 @@ public class GameStorage: MonoBehaviour {
 			binaryFormatter.Binder = new TeamListBinder ();
 			using FileStream file = File.Open(Application.persistentDataPath + "/wcSFTeamInfo.dat", FileMode.Open);
 			GameConstants.wcSFTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
-			for (int i = 0; i < GameConstants.wcSFTeams.Count; i++) {
-				tournamentTeam temp = (tournamentTeam)GameConstants.wcSFTeams [i];
-			}
 			file.Close();
 		}
 	}
@@ -99,10 +81,6 @@ public class GameStorage: MonoBehaviour {
 	public static void wcFinalSave(System.Collections.ArrayList wcFinalTeams){
 		BinaryFormatter binaryFormatter = new BinaryFormatter ();
 		FileStream file = File.Create (Application.persistentDataPath + "/wcfinalTeamInfo.dat");
-
-		for (int i = 0; i < GameConstants.wcFinalTeams.Count; i++) {
-			tournamentTeam temp = (tournamentTeam)GameConstants.wcFinalTeams [i];
-		}
 		binaryFormatter.Serialize (file, wcFinalTeams);
 		file.Close();
 	}
@@ -112,9 +90,6 @@ public class GameStorage: MonoBehaviour {
 			binaryFormatter.Binder = new TeamListBinder ();
 			using FileStream file = File.Open(Application.persistentDataPath + "/wcfinalTeamInfo.dat", FileMode.Open);
 			GameConstants.wcFinalTeams = (System.Collections.ArrayList)binaryFormatter.Deserialize (file);
-			for (int i = 0; i < GameConstants.wcFinalTeams.Count; i++) {
-				tournamentTeam temp = (tournamentTeam)GameConstants.wcFinalTeams [i];
-			}
 			file.Close();
 		}
 	}

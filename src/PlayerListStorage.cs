@@ -27,10 +27,6 @@ public class PlayerListStorage : MonoBehaviour {
         BinaryFormatter bf = new BinaryFormatter();
         // File.Create overwrites any earlier save, so only the latest list is kept.
         FileStream file = File.Create(Application.persistentDataPath + "/PlayerListInfo1.dat");
-        for (int i = 0; i < ManagerConstants.teamPlayerList.Count; i++)
-        {
-            TeamManagement player1 = (TeamManagement)ManagerConstants.teamPlayerList[i];
-        }
         bf.Serialize(file, playerList);
         file.Close();
     }
@@ -45,10 +41,6 @@ public class PlayerListStorage : MonoBehaviour {
             // Replaces the shared list wholesale; a refused type makes the binder throw before
             // this assignment.
             ManagerConstants.teamPlayerList = (ArrayList)bf.Deserialize(file);
-            for(int i=0; i<ManagerConstants.teamPlayerList.Count; i++)
-            {
-                TeamManagement player1 = (TeamManagement)ManagerConstants.teamPlayerList[i];
-            }
             file.Close();
         }
     }
