@@ -16,7 +16,7 @@ public class RemoveBreakTimeVideoDialogListener : MonoBehaviour {
 		GameObject ui = GameObject.FindGameObjectWithTag("UI");
 		if(ui!=null){
 			AdConstants.currentState=AdConstants.States.OnHalfSummaryMenu;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 		Time.timeScale = 0;
 	}

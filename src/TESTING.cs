@@ -19,7 +19,7 @@ public class TESTING : MonoBehaviour {
     /// <summary>
     /// Level counter that starts at 1 and goes up by one each time sendLevelAnalyticsOnEnd runs.
     /// </summary>
-    int anal = 1;
+    int analyticsLevel = 1;
     
     //loads next scene
     public void nextScene()
@@ -290,7 +290,7 @@ public void sendLevelAnalyticsOnStart()
 	//Increases level after every stage
 	void addLevel()
 	{
-		anal++;
+		analyticsLevel++;
 	}
 #endregion
     #region inappPurchases
@@ -314,8 +314,7 @@ public void inAppPurchaseForRemoveAds()
         if (temp != null)
         {
             AdConstants.currentState = AdConstants.States.OnMainMenu;
-            GameObject tempObject = GameObject.FindGameObjectWithTag("UI");
-            AdController ad = tempObject.GetComponent<AdController>();
+            AdController ad = temp.GetComponent<AdController>();
             ad.ChangeState();
         }
     }
@@ -328,8 +327,7 @@ public void inAppPurchaseForRemoveAds()
             // Uses the same guard as OnMainMenuState, here for the half-summary state.
             AdConstants.currentState = AdConstants.States.OnHalfSummaryMenu;
 
-            GameObject tempObject = GameObject.FindGameObjectWithTag("UI");
-            AdController ad = tempObject.GetComponent<AdController>();
+            AdController ad = temp.GetComponent<AdController>();
             ad.ChangeState();
         }
     }
