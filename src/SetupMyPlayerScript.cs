@@ -42,57 +42,57 @@ public class SetupMyPlayerScript : MonoBehaviour
 			{
 				if (hair != string.Empty)
 				{
-					GameObject gameObject = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
-					gameObject.transform.parent = PlayerHead.transform;
+					GameObject hairObject = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+					hairObject.transform.parent = PlayerHead.transform;
 				}
 			}
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.MOUSTACHE_MENU)
 			{
 				if (hair != string.Empty)
 				{
-					GameObject gameObject2 = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
-					gameObject2.transform.parent = PlayerHead.transform;
+					GameObject hairObject = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+					hairObject.transform.parent = PlayerHead.transform;
 				}
-				OwnPlayerShirtMaterial.mainTexture = (Resources.Load("Textures/Shirt/Shirt_" + shirtNo) as Texture2D);
+				OwnPlayerShirtMaterial.mainTexture = Resources.Load("Textures/Shirt/Shirt_" + shirtNo) as Texture2D;
 			}
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.HAIR_MENU && hairNo != 0)
 			{
-				GameObject gameObject3 = Object.Instantiate(Resources.Load("Prefabs/Hair/Hair_" + hairNo)) as GameObject;
-				gameObject3.transform.parent = PlayerHead.transform;
+				GameObject hairObject = Object.Instantiate(Resources.Load("Prefabs/Hair/Hair_" + hairNo)) as GameObject;
+				hairObject.transform.parent = PlayerHead.transform;
 			}
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.GLOVE_MENU)
 			{
-				OwnPlayerGlovesMaterial.mainTexture = (Resources.Load("Textures/Gloves/gloves_" + gloveNo) as Texture2D);
+				OwnPlayerGlovesMaterial.mainTexture = Resources.Load("Textures/Gloves/gloves_" + gloveNo) as Texture2D;
 			}
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHORTS_MENU)
 			{
-				OwnPlayerShortsMaterial.mainTexture = (Resources.Load("Textures/Shorts/Shorts_" + shortNo) as Texture2D);
+				OwnPlayerShortsMaterial.mainTexture = Resources.Load("Textures/Shorts/Shorts_" + shortNo) as Texture2D;
 			}
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHOES_MENU)
 			{
-				OwnPlayerShoesMaterial.mainTexture = (Resources.Load("Textures/Shoes/Shoes_" + shoesNo) as Texture2D);
+				OwnPlayerShoesMaterial.mainTexture = Resources.Load("Textures/Shoes/Shoes_" + shoesNo) as Texture2D;
 			}
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.TATTOO_MENU)
 			{
-				OwnPlayerTattooMaterial.mainTexture = (Resources.Load("Textures/BodyTattoos/BodyTattoos_" + tattooNo) as Texture2D);
+				OwnPlayerTattooMaterial.mainTexture = Resources.Load("Textures/BodyTattoos/BodyTattoos_" + tattooNo) as Texture2D;
 			}
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SKIN_MENU)
 			{
-				OwnPlayerBodyMaterial.mainTexture = (Resources.Load("Textures/SkinColor/Skin_" + skinNo) as Texture2D);
+				OwnPlayerBodyMaterial.mainTexture = Resources.Load("Textures/SkinColor/Skin_" + skinNo) as Texture2D;
 			}
 			if ((editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.GLOVE_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHORTS_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.TATTOO_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SHOES_MENU || editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.SKIN_MENU) && hair != string.Empty)
 			{
-				GameObject gameObject4 = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
-				gameObject4.transform.parent = PlayerHead.transform;
+				GameObject hairObject = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+				hairObject.transform.parent = PlayerHead.transform;
 			}
 		}
 		else if (hair != string.Empty)
 		{
-			GameObject gameObject5 = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
-			gameObject5.transform.parent = PlayerHead.transform;
+			GameObject hairObject = Object.Instantiate(Resources.Load("Prefabs/Hair/" + hair)) as GameObject;
+			hairObject.transform.parent = PlayerHead.transform;
 		}
 		selectedPlayer = PlayerPrefs.GetInt("SelectedPlayer", 1);
-		if ((int)MenuManager.state == 0)
+		if (MenuManager.state == MenuManager.MenuState.MAIN_MENU)
 		{
 			if (GameConstants.IsPlayerUnlocked(selectedPlayer))
 			{
@@ -128,9 +128,9 @@ public class SetupMyPlayerScript : MonoBehaviour
 
 	private void Update()
 	{
-		if (base.gameObject.name.Equals("Player_Menu"))
+		if (gameObject.name.Equals("Player_Menu"))
 		{
-			base.gameObject.transform.position = new Vector3(0f, -0.22f, 0f);
+			transform.position = new Vector3(0f, -0.22f, 0f);
 		}
 	}
 }
