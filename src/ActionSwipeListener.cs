@@ -253,9 +253,7 @@ public class ActionSwipeListener : MonoBehaviour
 
     public void Substitute(GameObject subButton)
     {
-        int num = int.Parse(subButton.name);
-
-        GameConstants.SelectedSubstitute = num;
+        GameConstants.SelectedSubstitute = int.Parse(subButton.name);
 
         substitutionPressed();
 
@@ -943,15 +941,11 @@ public class ActionSwipeListener : MonoBehaviour
                 }
                 else if (attackType < 30 && attackType > 19)
                 {
-                    int ablty = attackType;
-                    ablty -= 20;
-                    playerMovement._instance.distanceTillSprint = GameConstants.Attacking_Distance_Combo[ablty] + playerMovement._instance.sprintOffset;
+                    playerMovement._instance.distanceTillSprint = GameConstants.Attacking_Distance_Combo[attackType - 20] + playerMovement._instance.sprintOffset;
                 }
                 else if (attackType > 29)
                 {
-                    int ablty = attackType;
-                    ablty -= 30;
-                    playerMovement._instance.distanceTillSprint = GameConstants.Attacking_Distance_ComboGetup[ablty] + playerMovement._instance.sprintOffset;
+                    playerMovement._instance.distanceTillSprint = GameConstants.Attacking_Distance_ComboGetup[attackType - 30] + playerMovement._instance.sprintOffset;
 
                 }
 

@@ -6,8 +6,7 @@ public class MenuIdleSMB : StateMachineBehaviour {
     override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 		animator.SetBool ("check", false);
-		int num = UnityEngine.Random.Range(0,2);
-		animator.SetFloat ("BlendValue", num);
+		animator.SetFloat ("BlendValue", UnityEngine.Random.Range(0,2));
     }
 
     override public void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)

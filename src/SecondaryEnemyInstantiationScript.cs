@@ -8,11 +8,10 @@ public class SecondaryEnemyInstantiationScript : MonoBehaviour {
 
 	void Awake () {
 		if (GameConstants.mode == GameConstants.GameMode.TUTORIAL) {
-			enemy =  (GameObject)Instantiate(  PrefabsContainer.instance.Wrestlers[Random.Range(3,10)] );
+			enemy =  Instantiate(  PrefabsContainer.instance.Wrestlers[Random.Range(3,10)] );
 		} else {
-			enemy   =   (GameObject)Instantiate(  PrefabsContainer.instance.Wrestlers[ ControllerScript.secTeam2 -1] );
+			enemy   =   Instantiate(  PrefabsContainer.instance.Wrestlers[ ControllerScript.secTeam2 -1] );
 		}
-		Animator EnemyAnimatios = this.GetComponent<Animator>();
 
 		enemy.name              =   "mixamorig:Hips";
 		enemy.transform.parent  =   this.gameObject.transform;

@@ -12,9 +12,7 @@ public class TauntSMB : StateMachineBehaviour {
 	override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 	{ 
 
-		int animIndex = 0;
-
-		animator.SetFloat("BlendValue",animIndex);
+		animator.SetFloat("BlendValue",0);
 	}
 
 }

@@ -252,7 +252,7 @@ public class playerAnimation : MonoBehaviour {
         // Three seconds after a substitution is flagged, ring entry ends. changeLayer is scheduled
         // 5 s later, so the wall changes layer about 8 s after the flag.
         if (GameConstants.isSubsituted) {
-            totTime += Time.deltaTime * 1;
+            totTime += Time.deltaTime;
             if (totTime > 3) {
                 totTime = 0;
                 GameConstants.isSubsituted = false;
@@ -561,7 +561,6 @@ public class playerAnimation : MonoBehaviour {
     /// </summary>
     public void Block(string hitType) {
         if (!isDead) {
-            string animName = "dodge";
             if (GameConstants.isSoundOn())
                 GetComponent<AudioSource>().PlayOneShot(attackDodged);
 
@@ -590,7 +589,7 @@ public class playerAnimation : MonoBehaviour {
 
 
             stopAnimation(currentAnimation);
-            currentAnimation = animName;
+            currentAnimation = "dodge";
             animator.SetBool(currentAnimation, true);
         }
     }

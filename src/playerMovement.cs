@@ -154,15 +154,15 @@ public class playerMovement : MonoBehaviour
                 else if (playerCombat.currentState == playerCombat.myPlayerState.attack && timeToStopLook > 0)
                 {
                     Vector3 targetPos = new Vector3(enemy.transform.position.x, transform.position.y, enemy.transform.position.z);
-                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetPos - transform.position), (1));
+                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetPos - transform.position), 1);
                     timeToStopLook -= Time.deltaTime;
                 }
                 else if(playerCombat.currentState == playerCombat.myPlayerState.impact &&  timeToStopLook > 0)
                 {
                     Vector3 targetPos = new Vector3(enemy.transform.position.x, transform.position.y, enemy.transform.position.z);
-                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetPos - transform.position), (1));
+                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetPos - transform.position), 1);
                     targetPos = new Vector3(transform.position.x, LevelManager.instance.enemy.transform.position.y, transform.position.z);
-                    LevelManager.instance.enemy.transform.rotation = Quaternion.Slerp(LevelManager.instance.enemy.transform.rotation, Quaternion.LookRotation(targetPos - LevelManager.instance.enemy.transform.position), (1));
+                    LevelManager.instance.enemy.transform.rotation = Quaternion.Slerp(LevelManager.instance.enemy.transform.rotation, Quaternion.LookRotation(targetPos - LevelManager.instance.enemy.transform.position), 1);
                     timeToStopLook -= Time.deltaTime;
                 }
             }

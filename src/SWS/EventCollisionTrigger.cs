@@ -41,7 +41,7 @@ namespace SWS{
 				
 				Rigidbody rb = hit.GetComponent<Rigidbody>();
 				if(rb != null)
-					rb.AddExplosionForce((float)power, explosionPos, radius, 100);
+					rb.AddExplosionForce(power, explosionPos, radius, 100);
 			}
 		}
 	}
