@@ -10,7 +10,7 @@ public class AudienceContrler : MonoBehaviour {
 		{
 			string clip = names[Random.Range(0, names.Length)];
 			animation.wrapMode = WrapMode.Loop;
-			animation.GetComponent<Animation>().CrossFade(clip);
+			animation.CrossFade(clip);
 			animation[clip].time = Random.Range(0.0f,3f);
 		}
 		

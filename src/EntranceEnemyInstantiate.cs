@@ -53,7 +53,7 @@ public class EntranceEnemyInstantiate : MonoBehaviour
 
         enemyAnimators = new Animator[GameConstants.TotalPlayers];
         for (int i = 0; i < GameConstants.TotalPlayers; i++) {
-            enemy = Instantiate(PrefabsContainer.instance.Wrestlers[GameConstants.GetSelectedEnemy(i)]) as GameObject;
+            enemy = Instantiate(PrefabsContainer.instance.Wrestlers[GameConstants.GetSelectedEnemy(i)]);
             enemyAnimators[i] = enemy.GetComponent<Animator>();
 
             enemyAnimators[i].runtimeAnimatorController = Resources.Load("EntranceController") as RuntimeAnimatorController;

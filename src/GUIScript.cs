@@ -20,8 +20,8 @@ public class GUIScript : MonoBehaviour
 	{
 		if (GUI.Button(new Rect(100, Screen.height - 150, Screen.width - 400, 50), "Attack"))
 		{
-			player[0].GetComponent<Animator>().enabled = true;
-			player[1].GetComponent<Animator>().enabled = true;
+			player[0].enabled = true;
+			player[1].enabled = true;
 		}
 		if (GUI.Button(new Rect(100, Screen.height - 200, Screen.width - 400, 50), "reset"))
 		{

@@ -13,15 +13,15 @@ public class SmoothFollow : MonoBehaviour
 	{
 		float wantedRotationAngle = target.eulerAngles.y;
 		float wantedHeight = target.position.y + height;
-		float currentRotationAngle = base.transform.eulerAngles.y;
-		float currentHeight = base.transform.position.y;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
-		base.transform.position = target.position;
-		base.transform.position -= currentRotation * Vector3.forward * distance;
-		base.transform.position = new Vector3(base.transform.position.x, currentHeight, base.transform.position.z);
-		base.transform.LookAt(target, Vector3.up);
+		transform.position = target.position;
+		transform.position -= currentRotation * Vector3.forward * distance;
+		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
+		transform.LookAt(target, Vector3.up);
 	}
 
 	private void Start()
