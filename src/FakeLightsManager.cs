@@ -6,15 +6,15 @@ public class FakeLightsManager : MonoBehaviour {
 	public Texture[] lightsTextures;
 
 	public float secToChange = 1;
-	float s;
+	float nextChangeTime;
 
 	void Start () {
-		s = secToChange;
+		nextChangeTime = secToChange;
 	}
 	
 	void Update () {
-		if(Time.timeSinceLevelLoad > s){
-			s += secToChange;
+		if(Time.timeSinceLevelLoad > nextChangeTime){
+			nextChangeTime += secToChange;
 			for(int i = 0; i < lightsMaterials.Length; i++){
 				lightsMaterials[i].mainTexture = lightsTextures[UnityEngine.Random.Range(0, lightsTextures.Length)];
 			}
