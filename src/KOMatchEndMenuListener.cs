@@ -30,7 +30,7 @@ public class KOMatchEndMenuListener : MonoBehaviour
 		GameObject ui = GameObject.FindGameObjectWithTag ("UI");
 		if (ui != null) {
 			AdConstants.currentState = AdConstants.States.OnGameOver;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 		showAd = false;
 	}

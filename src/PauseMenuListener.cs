@@ -8,7 +8,7 @@ public class PauseMenuListener : MonoBehaviour {
 		GameObject ui = GameObject.FindGameObjectWithTag("UI");
 		if(ui!=null){
 			AdConstants.currentState=AdConstants.States.OnPause;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 		Time.timeScale = 0;
 	}

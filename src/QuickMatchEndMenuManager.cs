@@ -32,7 +32,7 @@ public class QuickMatchEndMenuManager : MonoBehaviour {
         GameObject controller = GameObject.FindGameObjectWithTag("UI");
         if (AdConstants.shouldDisplayAds())
         {
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowBannerAd();
+            controller.GetComponent<AdController>().ShowBannerAd();
 
         }
 
@@ -127,7 +127,7 @@ public class QuickMatchEndMenuManager : MonoBehaviour {
         {
             GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().HideBannerAd();
         }
-        AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 
 	}
 

@@ -31,7 +31,7 @@ public class SummaryMenuManager : MonoBehaviour
         if (uiRoot != null)
         {
             AdConstants.currentState = AdConstants.States.OnGameOver;
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+            uiRoot.GetComponent<AdController>().ChangeState();
         }
         Debug.Log("show Ad Now");
         showAd = false;
@@ -68,7 +68,7 @@ public class SummaryMenuManager : MonoBehaviour
         if (uiRoot != null)
         {
             AdConstants.currentState = AdConstants.States.OnGameOver;
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+            uiRoot.GetComponent<AdController>().ChangeState();
         }
     }
     void updateData()
