@@ -18,7 +18,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		if (ui != null)
 		{
 			AdConstants.currentState =  AdConstants.States.OnGameOver;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 		isRestartButtonClicked = false;
 		GameConstants.recordAMatchComplete();

@@ -275,7 +275,7 @@ public class wcGroupStage : MainMenuListener
 
         if (GameConstants.wcknockoutMatch == 2)
         {
-            AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(resetWorldCupAllSettings);
+            AlertDialogManager.AlertDialogConfirmButtonClicked += resetWorldCupAllSettings;
             AlertDialogManager.descriptionText = "current tournament will be reset?";
             AlertDialogManager.enableCloseButton = true;
             AlertDialogManager.shouldShowCoinWidget = false;
@@ -295,7 +295,7 @@ public class wcGroupStage : MainMenuListener
 		GameConstants.wcQuitAndResetStaticVariables ();
 		resetCount = 0;
 		Destroy (transform.root.gameObject);
-        AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(resetWorldCupAllSettings);
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= resetWorldCupAllSettings;
 	}
 
 	public void tournamentRandomTeamSelection(){
