@@ -60,7 +60,7 @@ public class DualClashMenuListener : MonoBehaviour {
 	}
 	void InstantiateEnemy()
 	{
-		parentBox = Instantiate (PrefabsContainer.instance.ParentBoxerPrefab) as GameObject;
+		parentBox = Instantiate (PrefabsContainer.instance.ParentBoxerPrefab);
 		parentBox.transform.parent = gameObject.transform;
 		parentBox.transform.localScale = new Vector3 (0.9f,0.9f,1f);
 		parentBox.transform.localPosition = new Vector3 (0.35f,0.61f,-0.01f);
@@ -79,7 +79,7 @@ public class DualClashMenuListener : MonoBehaviour {
 	}
 
 	void InstantiateSubstituteEnemy(){
-		parentBox = Instantiate (PrefabsContainer.instance.ParentBoxerPrefab) as GameObject;
+		parentBox = Instantiate (PrefabsContainer.instance.ParentBoxerPrefab);
 		parentBox.transform.parent = gameObject.transform;
 		parentBox.transform.localScale = new Vector3 (0.9f,0.9f,1f);
 		parentBox.transform.localPosition = new Vector3 (-0.05f,0.61f,-0.21f);

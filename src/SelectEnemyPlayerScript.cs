@@ -218,7 +218,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
     {
         parentBox = Instantiate(PrefabsContainer.instance.ParentBoxerPrefab);
         parentBox.transform.parent = gameObject.transform;
-        enemy = (GameObject)Instantiate(PrefabsContainer.instance.Wrestlers[player]);
+        enemy = Instantiate(PrefabsContainer.instance.Wrestlers[player]);
         GameConstants.primEnemyNum = playerNum;
         enemy.transform.parent = parentBox.transform;
 
