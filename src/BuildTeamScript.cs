@@ -27,7 +27,7 @@ public class BuildTeamScript : MonoBehaviour {
     /// <summary>
     /// Suffix of the next player sprite name; starting at 1 gives w_1, then w_2, and so on.
     /// </summary>
-    float i = 1;
+    float spriteNumber = 1;
 	
     void Start()
     {
@@ -132,8 +132,8 @@ public class BuildTeamScript : MonoBehaviour {
 
     void changePlayer()
     {
-        player.spriteName = "w_"+i;
-        i++;
+        player.spriteName = "w_"+spriteNumber;
+        spriteNumber++;
         // Re-schedules itself every 2 s until the team is built.
         Invoke("changePlayer", 2f);
     }

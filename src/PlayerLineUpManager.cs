@@ -38,7 +38,7 @@ public class PlayerLineUpManager : MonoBehaviour {
 			PlayerListStorage.plistSave (ManagerConstants.teamPlayerList);
 		}
 		manager1 = new TeamManager ();
-		manager1.initialized (ManagerConstants.teamPlayerList, 0, ManagerConstants.teamPlayerList.Count - 1);
+		manager1.initializedPlayers (ManagerConstants.teamPlayerList, 0, ManagerConstants.teamPlayerList.Count - 1);
 	}
 
 	// shows the line-up players: shirt number, name and mean skill

@@ -10,7 +10,7 @@ public class PlayerSkillsManager : MonoBehaviour {
 	public UISlider defense, Quickness, Stamina, strength;
 	private Vector3 pos;
 
-	ArrayList someList = new ArrayList ();
+	ArrayList swapBuffer = new ArrayList ();
 
 	public void SetupValues(){
 		buyButton.SetActive (true);
@@ -80,10 +80,10 @@ public class PlayerSkillsManager : MonoBehaviour {
 
 	ArrayList SwapPlayers(ArrayList names, int i, int j)
 	{
-		someList.Add (names [i]);
+		swapBuffer.Add (names [i]);
 		names [i] = names [j];
-		names [j] = someList [0];
-		someList.Clear();	
+		names [j] = swapBuffer [0];
+		swapBuffer.Clear();	
 		return names;
 	} 
 

@@ -19,7 +19,7 @@ public class TeamManager{
 		for(int i = start;i<=end;i++)
 			wcTeams.Add (arr[i]);
 	}
-	public void initialized(ArrayList arr, int start, int end){
+	public void initializedPlayers(ArrayList arr, int start, int end){
 		for(int i = start;i<=end;i++)
 			listPlayers.Add (arr[i]);
 	}
