@@ -8,35 +8,35 @@ public class SettingsMenuListener : MonoBehaviour
     public UISlider volumeSlider;
 
     GameObject musicTitle;
-    int inc;
+    int languageIndex;
 
     GameObject soundBGMController;
 
     public void langUp()
     {
-        if (inc >= GameConstants.lang.Length - 1)
+        if (languageIndex >= GameConstants.lang.Length - 1)
         {
-            inc = 0;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex = 0;
+            Localization.language = GameConstants.lang[languageIndex];
         }
         else
         {
-            inc++;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex++;
+            Localization.language = GameConstants.lang[languageIndex];
             
         }
     }
     public void langDown()
     {
-        if (inc <= 0)
+        if (languageIndex <= 0)
         {
-            inc = GameConstants.lang.Length - 1;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex = GameConstants.lang.Length - 1;
+            Localization.language = GameConstants.lang[languageIndex];
         }
         else
         {
-            inc--;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex--;
+            Localization.language = GameConstants.lang[languageIndex];
            
         }
     }
@@ -51,7 +51,7 @@ public class SettingsMenuListener : MonoBehaviour
     void Start()
     {
 
-        inc = GameConstants.loadMyLanguage();
+        languageIndex = GameConstants.loadMyLanguage();
 
         if (ControllerScript.isSoundOn())
         {
@@ -99,7 +99,7 @@ public class SettingsMenuListener : MonoBehaviour
     }
     public void closeButtonClicked()
     {
-        GameConstants.saveMyLanguage(inc);
+        GameConstants.saveMyLanguage(languageIndex);
         Destroy(transform.root.gameObject);
     }
 
@@ -174,7 +174,7 @@ public class SettingsMenuListener : MonoBehaviour
         if (uiRoot != null)
         {
             AdConstants.currentState = AdConstants.States.OnMoreGames;
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+            uiRoot.GetComponent<AdController>().ChangeState();
         }
     }
 
