@@ -85,8 +85,8 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 			buyButton[0].SetActive (false);
 			buyButton[1].SetActive (false);
 		
-		GameObject[] mm=GameObject.FindGameObjectsWithTag("MenuPlayer");
-		foreach(GameObject pl in mm)
+		GameObject[] menuPlayers=GameObject.FindGameObjectsWithTag("MenuPlayer");
+		foreach(GameObject pl in menuPlayers)
 		{
 			Destroy(pl);
 		}	
@@ -114,7 +114,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		GameObject head=GameObject.FindGameObjectWithTag ("Header");
 		if(head!=null)
 		{
-			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener>().updateCoins();
+			head.GetComponent<HeaderMenuListener>().updateCoins();
 		}
 		DoneButton ();
 	}
@@ -226,12 +226,12 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 
 		}
 
-		GameObject ob = GameObject.FindGameObjectWithTag ("Header");
-		if (ob != null) {
-			HeaderMenuListener hl= ob.GetComponent <HeaderMenuListener>();
-			hl.updateCoins();
-			hl.enableHomeButton();
-			hl.enableSettingButton();
+		GameObject header = GameObject.FindGameObjectWithTag ("Header");
+		if (header != null) {
+			HeaderMenuListener headerListener= header.GetComponent <HeaderMenuListener>();
+			headerListener.updateCoins();
+			headerListener.enableHomeButton();
+			headerListener.enableSettingButton();
 		}
 	}	
 	
@@ -248,7 +248,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 	
 	void instantiateMainPlayerPrefab() {
 		
-		GameObject myPlayerPrefab =(GameObject) Instantiate(PrefabsContainer.instance.mainPlayerPrefab[0]) ;
+		Instantiate(PrefabsContainer.instance.mainPlayerPrefab[0]) ;
 		
 	}
 	void reInstantiatePrimaryPlayer() {
@@ -256,7 +256,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		Invoke ("instantiatePrimaryPlayer", 0.1f);
 	}
 	void instantiatePrimaryPlayer() {
-		myPrimaryPlayer =(GameObject) Instantiate(PrefabsContainer.instance.Player_MenuPrefab) ;
+		myPrimaryPlayer = Instantiate(PrefabsContainer.instance.Player_MenuPrefab) ;
 		myPrimaryPlayer.transform.position=new Vector3(-2.09f ,-0.3f, -0.93f );
 		iTween.RotateAdd (myPrimaryPlayer, iTween.Hash ("y", 380, "Time", 4.0f));
 		CancelInvoke("instantiatePrimaryPlayer");
@@ -266,7 +266,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		Invoke ("instantiateSecondaryPlayer", 0.1f);
 	}
 	void instantiateSecondaryPlayer() {
-		mySecondaryPlayer =(GameObject) Instantiate(PrefabsContainer.instance.Sec_Player_MenuPrefab) ;
+		mySecondaryPlayer = Instantiate(PrefabsContainer.instance.Sec_Player_MenuPrefab) ;
 		mySecondaryPlayer.transform.position=new Vector3(-0.4f ,-0.3f, -3.45f );
 		iTween.RotateAdd (mySecondaryPlayer, iTween.Hash ("y", 360.0f, "Time", 4.0f));
 		CancelInvoke("instantiateSecondaryPlayer");
@@ -274,8 +274,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 	public void SelectMyPlayer(GameObject pl)
 	{
 		
-		int nm=int.Parse(pl.name);
-		realSelectedPlayer = playerIndex = nm;
+		realSelectedPlayer = playerIndex = int.Parse(pl.name);
 		SelectThisPlayer ();
 	}
 
