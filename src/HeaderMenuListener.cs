@@ -50,7 +50,7 @@ public class HeaderMenuListener : MonoBehaviour{
 		if(adControllerObject!=null)
 		{
 			AdConstants.currentState = AdConstants.States.OnRewarded;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			adControllerObject.GetComponent<AdController>().ChangeState();
 		}
 	}
 	
@@ -90,7 +90,7 @@ public class HeaderMenuListener : MonoBehaviour{
 		if(adControllerObject!=null)
 		{
 			AdConstants.currentState = AdConstants.States.OnMoreGames;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			adControllerObject.GetComponent<AdController>().ChangeState();
 		}
 	}
 }

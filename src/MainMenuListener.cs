@@ -78,14 +78,14 @@ public class MainMenuListener : MonoBehaviour
 			if (AdConstants.isfirstTime) {
 				AdConstants.isfirstTime = false;
 				AdConstants.currentState = AdConstants.States.OnBecomeActive;
-				GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+				ui.GetComponent<AdController>().ChangeState();
 			} else {
 				AdConstants.currentState = AdConstants.States.OnMainMenu;
-				GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+				ui.GetComponent<AdController>().ChangeState();
 			}
 		}
 		if (AdConstants.shouldDisplayAds ()) {
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowBannerAd();
+			ui.GetComponent<AdController>().ShowBannerAd();
 		}
 	}
 
@@ -222,7 +222,7 @@ public class MainMenuListener : MonoBehaviour
 		GameObject ui = GameObject.FindGameObjectWithTag("UI");
 		if (ui != null) {
 			AdConstants.currentState = AdConstants.States.OnRewarded;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 	}
 

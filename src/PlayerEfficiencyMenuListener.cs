@@ -119,7 +119,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour {
 
 	void insufficientAmountPopUp(){
 		GameConstants.neededCoins = difference;
-		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent(AlertDialogConfirmButtonClicked);
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
 		AlertDialogManager.enableCloseButton = true;
 		Instantiate(PrefabsContainer.instance.InsufficientAmountDialogue);
@@ -128,7 +128,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour {
 	 void AlertDialogConfirmButtonClicked()
 	{
 		Debug.Log ("onclick Event recieved in button listener");
-		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent(AlertDialogConfirmButtonClicked);
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 	}
 
 	public void updateCoins(){

@@ -172,7 +172,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 		private void insufficientAmountPopUp ()
 		{
 				GameConstants.neededCoins = difference;
-				InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent (AlertDialogConfirmButtonClicked);
+				InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 				InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
 				AlertDialogManager.enableCloseButton = true;
 				Instantiate (PrefabsContainer.instance.InsufficientAmountDialogue);
@@ -180,7 +180,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 		private void AlertDialogConfirmButtonClicked ()
 		{
 				Debug.Log ("onclick Event recieved in button listener");
-				InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent (AlertDialogConfirmButtonClicked);
+				InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 	}
 	private void updateCoins()
 	{

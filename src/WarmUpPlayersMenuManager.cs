@@ -112,7 +112,7 @@ public class WarmUpPlayersMenuManager : MonoBehaviour {
 		if (ui != null)
 		{
 			AdConstants.currentState =  AdConstants.States.OnPlaying;
-			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
+			ui.GetComponent<AdController>().ChangeState();
 		}
 		fightLabel.SetActive (true);
 		iTween.ScaleFrom (fightLabel, iTween.Hash ("x", 0, "y", 0, "z", 0, "Time", 1));
