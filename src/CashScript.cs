@@ -12,11 +12,11 @@ public class CashScript : MonoBehaviour
 		instance = this;
 		if (GameConstants.mode == GameConstants.GameMode.DAILY_CHALLENGE)
 		{
-			base.gameObject.SetActive(true);
+			gameObject.SetActive(true);
 		}
 		else
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 

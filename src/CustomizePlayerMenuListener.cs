@@ -76,7 +76,7 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 			selectedGlovesNumber = 1;
 		}
 		
-		glovesMaterial.mainTexture = (Resources.Load("Textures/Gloves/gloves_" + selectedGlovesNumber) as Texture2D);
+		glovesMaterial.mainTexture = Resources.Load("Textures/Gloves/gloves_" + selectedGlovesNumber) as Texture2D;
 	}
 	
 	public void backGlovesArrowClicked()
@@ -88,7 +88,7 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 		}
 		
 		// reload the texture
-		glovesMaterial.mainTexture = (Resources.Load("Textures/Gloves/gloves_" + selectedGlovesNumber) as Texture2D);
+		glovesMaterial.mainTexture = Resources.Load("Textures/Gloves/gloves_" + selectedGlovesNumber) as Texture2D;
 	}
 	
 	public void nextBodyArrowClicked()
@@ -100,7 +100,7 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 		}
 		
 		// reload the texture
-		bodyMaterial.mainTexture = (Resources.Load("Textures/Body/Body_" + selectedBodyNumber) as Texture2D);
+		bodyMaterial.mainTexture = Resources.Load("Textures/Body/Body_" + selectedBodyNumber) as Texture2D;
 	}
 
 	public void backBodyArrowClicked()
@@ -112,7 +112,7 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 		}
 		
 		// reload the texture
-		bodyMaterial.mainTexture = (Resources.Load("Textures/Body/Body_" + selectedBodyNumber) as Texture2D);
+		bodyMaterial.mainTexture = Resources.Load("Textures/Body/Body_" + selectedBodyNumber) as Texture2D;
 	}
 	
 	public void backButtonClicked()

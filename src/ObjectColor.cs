@@ -12,8 +12,7 @@ public class ObjectColor : MonoBehaviour
     //********* Messages *********//
     void OnSetColor(Color color)
     {
-        Material[] mats = new Material[5];
-        mats = GetComponent<Renderer>().materials;
+        Material[] mats = GetComponent<Renderer>().materials;
         // x is static, so every ObjectColor recolors the same material slot.
         mats[x].color = color;
         GetComponent<Renderer>().materials = mats;
