@@ -17,10 +17,10 @@ public class CareerMenuListener : MonoBehaviour {
 
 		int totalMatches= GameConstants.suddenDeathMatchNumber-1;
 		
-		KOMatchProgress.value = (totalMatches) * (1.0f/8);
+		KOMatchProgress.value = (totalMatches) * (1.0f/GameConstants.suddenDeathTotalMatches);
 
 		
-		totalKOteamsLabel.text = string.Empty + (GameConstants.suddenDeathMatchNumber - 1)+"/8";
+		totalKOteamsLabel.text = string.Empty + (GameConstants.suddenDeathMatchNumber - 1)+"/"+GameConstants.suddenDeathTotalMatches;
 
 
 		GameConstants.wcLoadtournamentStaticVariablesValue ();

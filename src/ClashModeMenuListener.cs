@@ -333,7 +333,7 @@ public class ClashModeMenuListener : MonoBehaviour
         MenuManager.state = MenuManager.MenuState.VERSUS_MENU;
         headerMenu.SetActive(true);
         Instantiate(Resources.Load("Menus/MainMenu"));
-        if(ClashConstants.matchNumber>=4)//reset it in case of tournament completion.
+        if(ClashConstants.matchNumber>=ClashConstants.totalMatches)//reset it in case of tournament completion.
         {
             ClashConstants.clashResetTournament();
         }

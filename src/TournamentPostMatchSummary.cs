@@ -45,7 +45,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		}
 		bonusLabel.GetComponent<UILocalize>().key = bonusLabel.text;
 		Localization.LoadAndSelect(Localization.language);
-		if(GameConstants.suddenDeathMatchNumber == 8 && GameConstants.winner == GameConstants.Player.PLAYER_ONE)
+		if(GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches && GameConstants.winner == GameConstants.Player.PLAYER_ONE)
 		{
 			print("//////////////-condition true");
 			GameObject.Destroy (mainmenuButton);
